@@ -38,19 +38,19 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// All static objects are displayed.
         /// </summary>
-        [LocalizableEnumDescription("NAME_DEFAULTOBJECTTYPEEXTENED_STATIC", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
+        [LocalizableEnumDescription("NAME_DEFAULTOBJECTTYPEEXTENDED_STATIC", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         Static = 0,
 
         /// <summary>
         /// All movable objects are displayed.
         /// </summary>
-        [LocalizableEnumDescription("NAME_DEFAULTOBJECTTYPEEXTENED_MOVABLE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
+        [LocalizableEnumDescription("NAME_DEFAULTOBJECTTYPEEXTENDED_MOVABLE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         Movable = 1,
 
         /// <summary>
         /// NotDefined
         /// </summary>
-        [LocalizableEnumDescription("NAME_DEFAULTOBJECTTYPEEXTENED_NOTDEFINED", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
+        [LocalizableEnumDescription("NAME_DEFAULTOBJECTTYPEEXTENDED_NOTDEFINED", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         NotDefined = 50,
     }
 

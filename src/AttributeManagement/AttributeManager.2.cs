@@ -1,6 +1,4 @@
 using torneTec.AttributeManagement.Messages;
-using torneTec.Visualization.SceneManager.Internal;
-using torneTec.Visualization.SceneManager.MenuItems;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -15,7 +13,6 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using torneTec.Common.MessageHandler;
-using torneTec.Common.MessageHandlerInterfaces;
 using torneTec.Common.MessageHandler.MessageWrapper;
 using torneTec.Visualization.PropertyGrid;
 

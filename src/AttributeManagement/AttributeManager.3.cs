@@ -586,7 +586,7 @@ namespace torneTec.AttributeManagement
     /// </summary>
     public interface IPGAtmospherics
     {
-        MDLCommonInterfaces.AtmosphericMode Mode { get; set; }
+        AtmosphericMode Mode { get; set; }
         IPGHeadlight Headlight { get; }
         IPGSunlight Sunlight { get; }
         IPGFog Fog { get; }
@@ -618,7 +618,7 @@ namespace torneTec.AttributeManagement
         bool Enabled { get; set; }
         System.Drawing.Color Color { get; set; }
         float Range { get; set; }
-        MDLCommonInterfaces.DensityMode Density { get; set; }
+        DensityMode Density { get; set; }
     }
 
     public interface IPGPrecipitation
@@ -650,7 +650,7 @@ namespace torneTec.AttributeManagement
 
         string AttachedTo { get; set; }
 
-        MDLCommonInterfaces.ObserverBehavior Behavior { get; set; }
+        ObserverBehavior Behavior { get; set; }
 
         float XOffset { get; set; }
 
@@ -694,7 +694,7 @@ namespace torneTec.AttributeManagement
 
         float TimeOffset { get; set; }
 
-        MDLCommonInterfaces.TrackDataSource DataSource { get; set; }
+        TrackDataSource DataSource { get; set; }
 
         bool AutoUpdate { get; set; }
 

@@ -2,13 +2,8 @@ using System;
 using System.Drawing.Design;
 using torneTec.Visualization;
 using torneTec.Visualization.PropertyGrid;
-using torneTec.Xml;
-using torneTec.Runtime.InteropServices;
 using System.Diagnostics.CodeAnalysis;
-using torneTec.EntityResources;
 using System.ComponentModel;
-using torneTec.Xcp.Configuration;
-using torneTec.Xcp.Configuration.Definitions;
 using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
 using MDLCommonInterfaces;
@@ -280,7 +275,7 @@ namespace torneTec.AttributeManagement
         /// The scene raises this for changes that do not come from the grid. It keeps the bar
         /// child's own rows in step with the model.
         /// </summary>
-        protected override void AttributeSet_SceneObjectChangedFired(object sender, torneTec.Visualization.SceneObjectPropertyChangedEventArgs eventArgs)
+        protected override void AttributeSet_SceneObjectChangedFired(object sender, SceneObjectPropertyChangedEventArgs eventArgs)
         {
             // The base handler runs first so that notifications for inherited properties are still
             // raised. Dropping this call would leave those grid rows stale.
@@ -393,7 +388,7 @@ namespace torneTec.AttributeManagement
         /// This matches the bar child's handler: the base runs first, then "is_primary" is
         /// forwarded as IsPrimaryChild.
         /// </summary>
-        protected override void AttributeSet_SceneObjectChangedFired(object sender, torneTec.Visualization.SceneObjectPropertyChangedEventArgs eventArgs)
+        protected override void AttributeSet_SceneObjectChangedFired(object sender, SceneObjectPropertyChangedEventArgs eventArgs)
         {
             base.AttributeSet_SceneObjectChangedFired(sender, eventArgs);
 
@@ -519,7 +514,7 @@ namespace torneTec.AttributeManagement
         /// This follows the same order as the other children: the base handler runs before
         /// "is_primary" is forwarded.
         /// </summary>
-        protected override void AttributeSet_SceneObjectChangedFired(object sender, torneTec.Visualization.SceneObjectPropertyChangedEventArgs eventArgs)
+        protected override void AttributeSet_SceneObjectChangedFired(object sender, SceneObjectPropertyChangedEventArgs eventArgs)
         {
             base.AttributeSet_SceneObjectChangedFired(sender, eventArgs);
 

@@ -1,10 +1,7 @@
-using torneTec.PlatformDesk.AttributeManagement;
 using torneTec.Visualization.PropertyGrid;
-using torneTec.Visualization.XGrid.SceneManager;
 using MDLCommonInterfaces;
 using System.ComponentModel;
 using System.Linq;
-using torneTec.PlatformDesk;
 
 namespace torneTec.AttributeManagement
 {

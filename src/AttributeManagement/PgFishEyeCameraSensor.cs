@@ -1,8 +1,5 @@
-using torneTec.Visualization.XGrid.SceneManager;
-using torneTec.PlatformDesk;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using torneTec.PlatformDesk.AttributeManagement;
 using torneTec.Visualization.PropertyGrid;
 using torneTec.Visualization;
 
@@ -141,9 +138,9 @@ namespace torneTec.AttributeManagement
 		/// Returns the corresponding sensor type.
 		/// </summary>
 		/// <returns>MDL element type of the represented sensor.</returns>
-		internal override torneTec.Visualization.XGrid.SceneManager.SceneElementType GetSensorType()
+		internal override SceneElementType GetSensorType()
 		{
-			return torneTec.Visualization.XGrid.SceneManager.SceneElementType.FishEyeCameraSensor;
+			return SceneElementType.FishEyeCameraSensor;
 		}
 
 		/// <summary>

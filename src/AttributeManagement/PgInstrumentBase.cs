@@ -127,7 +127,7 @@ namespace torneTec.AttributeManagement
                 // undefined enum value in the grid.
                 if (Enum.IsDefined(typeof(InstrumentType), enumINumber))
                 {
-                    instrumentType = (MDLCommonInterfaces.InstrumentType)enumINumber;
+                    instrumentType = (InstrumentType)enumINumber;
                 }
 
                 return instrumentType;

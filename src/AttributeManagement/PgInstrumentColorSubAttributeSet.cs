@@ -2,6 +2,7 @@ using System.Drawing;
 
 using MDLCommonInterfaces;
 using torneTec.Visualization.PropertyGrid;
+using torneTec.Visualization;
 
 namespace torneTec.AttributeManagement
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using torneTec.Visualization.PropertyGrid;
 using System.Drawing.Design;
 using torneTec.Common.Types.Renderer;
-using torneTec.Common.Localization;
 
 namespace torneTec.AttributeManagement
 {

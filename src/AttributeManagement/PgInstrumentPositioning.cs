@@ -1,5 +1,5 @@
-using torneTec.Common.Localization;
 using torneTec.Visualization.PropertyGrid;
+using torneTec.Visualization;
 using MDLCommonInterfaces;
 using System;
 using System.ComponentModel;

@@ -3,7 +3,6 @@ using torneTec.Visualization;
 using torneTec.Common;
 using System.Windows.Forms;
 
-using torneTec.Common.Localization;
 
 namespace torneTec.AttributeManagement
 {

@@ -1,7 +1,7 @@
 using System.Text;
 using torneTec.Visualization.PropertyGrid;
+using torneTec.Visualization;
 using System.ComponentModel.Design;
-using torneTec.Common.Localization;
 
 namespace torneTec.AttributeManagement
 {

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using MDLCommonInterfaces;
 using torneTec.Visualization.PropertyGrid;
+using torneTec.Visualization;
 using torneTec.AttributeManagement.Properties;
 using torneTec.Common.ServiceProvider;
 using System;

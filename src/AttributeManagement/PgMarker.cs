@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using torneTec.AttributeManagement.Properties;
 using torneTec.Visualization.PropertyGrid;
+using torneTec.Visualization;
 
 namespace torneTec.AttributeManagement
 {

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using torneTec.PlatformDesk.AttributeManagement;
 using torneTec.Visualization.PropertyGrid;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,12 +1,10 @@
 using torneTec.AttributeManagement;
 using System.Drawing.Design;
-using torneTec.Visualization.PropertyGrid.Design;
 using System.ComponentModel;
 using System.Drawing;
 using torneTec.AttributeManagement.Properties;
 using torneTec.Visualization;
 using torneTec.Visualization.PropertyGrid;
-using ModelLib;
 
 namespace torneTec.AttributeManagement
 {

@@ -1,4 +1,3 @@
-using torneTec.Visualization.Attributes;
 using torneTec.Visualization.PropertyGrid;
 
 namespace torneTec.AttributeManagement

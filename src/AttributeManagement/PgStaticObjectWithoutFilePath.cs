@@ -4,7 +4,6 @@ using torneTec.Visualization;
 using torneTec.Visualization.PropertyGrid;
 using MDLCommonInterfaces;
 using torneTec.AttributeManagement.Properties;
-using AttributeManager;
 
 namespace torneTec.AttributeManagement
 {

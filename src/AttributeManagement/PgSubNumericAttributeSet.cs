@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Xml.XPath;
-using torneTec.Visualization.Attributes;
 using torneTec.Visualization.PropertyGrid;
 
 namespace torneTec.AttributeManagement

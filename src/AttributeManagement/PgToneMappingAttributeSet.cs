@@ -3,7 +3,6 @@ using System.ComponentModel;
 using torneTec.AttributeManagement.Properties;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using torneTec.Visualization.PropertyGrid.Design;
 using System.Xml.XPath;
 using torneTec.Visualization.PropertyGrid;
 

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using torneTec.Common;
-using torneTec.Model;
-using torneTec.Model.Attributes.Enums;
 using torneTec.Visualization;
 using torneTec.Visualization.PropertyGrid;
 using torneTec.AttributeManagement.Properties;

@@ -1,4 +1,3 @@
-using torneTec.Common.MessageHandling;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

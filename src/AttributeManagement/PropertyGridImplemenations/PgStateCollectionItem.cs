@@ -1,6 +1,4 @@
 using torneTec.Visualization;
-using torneTec.Visualization.PropertyControls;
-using torneTec.Visualization.SceneManagement;
 using torneTec.Visualization.PropertyGrid;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
