@@ -86,6 +86,7 @@ namespace torneTec.AttributeManagement
         /// </summary>
         [LocalizableEnumDescription("NAME_INSTRUMENTTYPE_LED", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         Led = 3,
+        LedMultiState = 4,
     }
     #endregion
     #region InstrumentForm
@@ -251,6 +252,10 @@ namespace torneTec.AttributeManagement
         /// </summary>
         [LocalizableEnumDescription("NAME_ATMOSPHERICMODE_NIGHT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         Night,
+        [LocalizableEnumDescription("NAME_ATMOSPHERICMODE_RAINY", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
+        Rainy,
+        [LocalizableEnumDescription("NAME_ATMOSPHERICMODE_SNOWY", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
+        Snowy,
     }
 
     #endregion
@@ -291,6 +296,7 @@ namespace torneTec.AttributeManagement
         /// </summary>
         [LocalizableEnumDescription("NAME_RENDERMODE_TRANSPARENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         Transparent,
+        TransparentCastingShadow,
     }
 
     #endregion

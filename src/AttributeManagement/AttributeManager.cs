@@ -983,6 +983,15 @@ namespace torneTec.AttributeManagement
         }
 
         /// <summary>
+        /// Shows the grid wrappers of the given objects in the host's property grid; this base
+        /// class makes no wrappers, so it shows nothing.
+        /// </summary>
+        /// <param name="objectIDs">The object identifiers.</param>
+        public virtual void UpdatePropertyGrid(string[] objectIDs)
+        {
+        }
+
+        /// <summary>
         /// Returns the current state defintion manager (if any).
         /// </summary>
         /// <returns></returns>

@@ -136,5 +136,77 @@ namespace torneTec.AttributeManagement
         internal const string Default = "_Default";
         internal const string ComponentName = "AttributeManager";
         internal static string DefaultAttributesFileName = "default_attributes.xml";
+        internal const string I18NAssembly = "AttributeManager";
+    }
+
+    /// <summary>
+    /// Names of the attributes of static and library objects.
+    /// </summary>
+    internal static class AttributeConstants
+    {
+        internal const string Name = "name";
+        internal const string StaticObjectFilePath = "file_path";
+        internal const string Visible = "visible";
+        internal const string Selectable = "selectable";
+        internal const string FixedToWorld = "fixed_to_world";
+        internal const string Grouped = "is_grouped";
+        internal const string Instanced = "is_instanced";
+        internal const string RenderMode = "render_mode";
+        internal const string Transparency = "transparency";
+        internal const string Position = "position";
+        internal const string Rotation = "rotation";
+        internal const string Scale = "scale";
+        internal const string DyeEnabled = "dye_enabled";
+        internal const string DyeColor = "dye_color";
+        internal const string Keywords = "keywords";
+        internal const string CreateAs = "create_as";
+        internal const string CastsShadow = "casts_shadow";
+        internal const string AllowAutoPlacment = "allow_auto_placement";
+        internal const string IgnoreCollision = "ignore_collision";
+        internal const string ModNatOrientation = "mod_nat_orientation";
+    }
+
+    /// <summary>
+    /// Format strings of the grid's number cells.
+    /// </summary>
+    internal static class FormatStringConstants
+    {
+        internal const string Floating = "{0:0.###}";
+        internal const string SingleDigitFloating = "{0:0.#}";
+        internal const string IntegerPercent = "{0:0}";
+    }
+
+    /// <summary>
+    /// The resource file that the grid texts are read from.
+    /// </summary>
+    internal static class ResourceReference
+    {
+        internal const string RESOURCE_BASE_IDENTIFIER = "torneTec.AttributeManagement.Properties.Resources";
+        internal const string RESOURCE_MANAGER_ID = "AttributeManager";
+    }
+
+    /// <summary>
+    /// The resource file of the grid texts and the help ids of the instrument properties.
+    /// </summary>
+    internal static class properties
+    {
+        internal const string nameSpace = ResourceReference.RESOURCE_BASE_IDENTIFIER;
+        internal const string assembly = ResourceReference.RESOURCE_MANAGER_ID;
+
+        internal enum PropertyID : uint
+        {
+            AUTO_POSITIONING_ENABLED = 260047400,
+            COLOR_BACKGROUND,
+            COLOR_BOOL_BACKGROUND,
+            COLOR_INSTRUMENT,
+            DESC_INSTRUMENT_NUMERIC,
+            INSTRUMENT_POSITION_MODE,
+            INSTRUMENT_XOFFSET,
+            INSTRUMENT_YOFFSET,
+            STATE_INCLUDEMAX,
+            STATE_INCLUDEMIN,
+            STATE_MAXRANGE,
+            STATE_MINRANGE
+        }
     }
 }

@@ -79,7 +79,7 @@ namespace torneTec.AttributeManagement
             {
                 // Rectangle is the value shown whenever the stored value cannot be read. Any
                 // exception from the read falls back to it.
-                InstrumentForm form = InstrumentForm.FormRectangle;
+                InstrumentForm form = InstrumentForm.Rectangle;
                 try
                 {
                     form = (InstrumentForm)AttributeAssignmentHelper.GetElementAttributeValue<int>(this.Parent, "form");
@@ -168,7 +168,7 @@ namespace torneTec.AttributeManagement
         {
             // Only the rectangle form uses the rectangular positioning. Every other form falls
             // back to the base positioning.
-            if (this.Form == InstrumentForm.FormRectangle)
+            if (this.Form == InstrumentForm.Rectangle)
             {
                 return this.rectangularInstrumentPsPositioning;
             }

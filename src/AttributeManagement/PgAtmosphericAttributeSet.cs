@@ -63,7 +63,7 @@ namespace torneTec.AttributeManagement
         torneTec.Visualization.PropertyGrid.LocalizableDescription("DESC_ATMOSPHERICS_SUNLIGHT", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
         torneTec.Visualization.PropertyGrid.SortOrder(598),
         torneTec.Visualization.PropertyGrid.LocalizableCategory("CATEGORY_ATMOSPHERICS", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
-        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Off),
+        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Custom),
         torneTec.Visualization.HelpID((int)eCsmHelpTopic.htPgAtmosphericsSunLight)]
         public override PgSunlightAttributeSet Sunlight
         {
@@ -166,9 +166,9 @@ namespace torneTec.AttributeManagement
 		{
 			get
 			{
-				// A set without an int mode attribute is treated as Realistic. Setting a value in
+				// A set without an int mode attribute is treated as Custom. Setting a value in
 				// that case is ignored because nothing is stored.
-				int nVal = (int)AtmosphericMode.Realistic;
+				int nVal = (int)AtmosphericMode.Custom;
 				var attrib = this.Parent.GetAttribute("mode") as ElementAttribute<int>;
 				if (attrib != null)
 				{
@@ -190,7 +190,7 @@ namespace torneTec.AttributeManagement
         torneTec.Visualization.PropertyGrid.LocalizableDisplayName("NAME_ATMOSPHERICS_PRESET", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
         torneTec.Visualization.PropertyGrid.LocalizableDescription("DESC_ATMOSPHERICS_PRESET", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
         torneTec.Visualization.PropertyGrid.SortOrder(600),
-        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Off),
+        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Custom),
         TypeConverter(typeof(torneTec.AttributeManagement.PgPresetModeListConverter)),
         torneTec.Visualization.HelpID((int)eCsmHelpTopic.htPgAtmosphericsApplyPreset)]
         public string ApplyPreset
@@ -218,7 +218,7 @@ namespace torneTec.AttributeManagement
         torneTec.Visualization.PropertyGrid.LocalizableDescription("DESC_ATMOSPHERICS_SUNLIGHT", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
         torneTec.Visualization.PropertyGrid.SortOrder(598),
         torneTec.Visualization.PropertyGrid.LocalizableCategory("CATEGORY_ATMOSPHERICS", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
-        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Off),
+        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Custom),
         torneTec.Visualization.HelpID((int)eCsmHelpTopic.htPgAtmosphericsSunLight)]
 		public virtual PgSunlightAttributeSet Sunlight
 		{
@@ -232,7 +232,7 @@ namespace torneTec.AttributeManagement
         torneTec.Visualization.PropertyGrid.LocalizableDescription("DESC_ATMOSPHERICS_FOG", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
         torneTec.Visualization.PropertyGrid.SortOrder(597),
         torneTec.Visualization.PropertyGrid.LocalizableCategory("CATEGORY_ATMOSPHERICS", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
-        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Off),
+        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Custom),
         torneTec.Visualization.HelpID((int)eCsmHelpTopic.htPgAtmosphericsFog)]
 		public PgFogAttributeSet Fog
         {
@@ -246,7 +246,7 @@ namespace torneTec.AttributeManagement
         torneTec.Visualization.PropertyGrid.LocalizableDescription("DESC_ATMOSPHERICS_RAIN", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
         torneTec.Visualization.PropertyGrid.SortOrder(596),
         torneTec.Visualization.PropertyGrid.LocalizableCategory("CATEGORY_ATMOSPHERICS", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
-        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Off),
+        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Custom),
         torneTec.Visualization.HelpID((int)eCsmHelpTopic.htPgAtmosphericsRain)]        
         public PgRainAttributeSet Rain
 		{
@@ -260,7 +260,7 @@ namespace torneTec.AttributeManagement
         torneTec.Visualization.PropertyGrid.LocalizableDescription("DESC_ATMOSPHERICS_SNOW", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
         torneTec.Visualization.PropertyGrid.SortOrder(595),
         torneTec.Visualization.PropertyGrid.LocalizableCategory("CATEGORY_ATMOSPHERICS", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
-        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Off),
+        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Custom),
         torneTec.Visualization.HelpID((int)eCsmHelpTopic.htPgAtmosphericsSnow)] 
 		public PgSnowAttributeSet Snow
 		{
@@ -274,7 +274,7 @@ namespace torneTec.AttributeManagement
         torneTec.Visualization.PropertyGrid.LocalizableDescription("DESC_ATMOSPHERICS_SHADOW", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
         torneTec.Visualization.PropertyGrid.SortOrder(594),
         torneTec.Visualization.PropertyGrid.LocalizableCategory("CATEGORY_ATMOSPHERICS", typeof(torneTec.AttributeManagement.Properties.Resources), "AttributeManager"),
-        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Off),
+        torneTec.Visualization.PropertyGrid.DependencyBinding("37FE9F1C-5AAD-424F-B34C-B46DA8F491EA", AtmosphericMode.Custom),
         torneTec.Visualization.HelpID((int)eCsmHelpTopic.htPgAtmosphericsShadow)]
 		public PgShadowAttributeSet Shadow
 		{

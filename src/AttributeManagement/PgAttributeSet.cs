@@ -61,7 +61,7 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Occurs when the value of a property has changed.
         /// </summary>
-        public event PropertyChangedEventHandler PropertyChanged;
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
         internal virtual void Cleanup()
         {

@@ -127,7 +127,7 @@ namespace torneTec.AttributeManagement
             {
                 if (AttributeAssignmentHelper.GetBooleanValue(Parent, "enable_distortion"))
                 {
-                    AttributeAssignmentHelper.SetElementAttributeValue<int>(Parent, "lens_mode", (int)LensSettingsMode.ADOBE);
+                    AttributeAssignmentHelper.SetElementAttributeValue<int>(Parent, "lens_mode", (int)LensSettingsMode.Adobe);
                 }
 
                 // The switch is removed after it is read. A second migration therefore finds
@@ -140,7 +140,7 @@ namespace torneTec.AttributeManagement
             {
                 if (AttributeAssignmentHelper.GetBooleanValue(Parent, "chromatic_aberration_enabled"))
                 {
-                    AttributeAssignmentHelper.SetElementAttributeValue<int>(Parent, "lens_mode", (int)LensSettingsMode.ADOBE);
+                    AttributeAssignmentHelper.SetElementAttributeValue<int>(Parent, "lens_mode", (int)LensSettingsMode.Adobe);
                 }
             }
         }
@@ -155,7 +155,7 @@ namespace torneTec.AttributeManagement
             {
                 if (AttributeAssignmentHelper.GetBooleanValue(Parent, "enable_distortion"))
                 {
-                    AttributeAssignmentHelper.SetElementAttributeValue<int>(Parent, "lens_mode", (int)LensSettingsMode.ADOBE);
+                    AttributeAssignmentHelper.SetElementAttributeValue<int>(Parent, "lens_mode", (int)LensSettingsMode.Adobe);
                 }
 
                 Parent.RemoveAttribute("enable_distortion");
@@ -165,7 +165,7 @@ namespace torneTec.AttributeManagement
             {
                 if (AttributeAssignmentHelper.GetBooleanValue(Parent, "chromatic_aberration_enabled"))
                 {
-                    AttributeAssignmentHelper.SetElementAttributeValue<int>(Parent, "lens_mode", (int)LensSettingsMode.ADOBE);
+                    AttributeAssignmentHelper.SetElementAttributeValue<int>(Parent, "lens_mode", (int)LensSettingsMode.Adobe);
                 }
             }
         }
@@ -806,13 +806,13 @@ namespace torneTec.AttributeManagement
         [Browsable(false)]
         public bool IsLUTActive
         {
-            get { return AttributeAssignmentHelper.GetElementAttributeValue<int>(Parent, "lens_mode") == (int)LensSettingsMode.LUT; }
+            get { return AttributeAssignmentHelper.GetElementAttributeValue<int>(Parent, "lens_mode") == (int)LensSettingsMode.LookUpTable; }
         }
 
         [Browsable(false)]
         public bool IsAdobeActive
         {
-            get { return AttributeAssignmentHelper.GetElementAttributeValue<int>(Parent, "lens_mode") == (int)LensSettingsMode.ADOBE; }
+            get { return AttributeAssignmentHelper.GetElementAttributeValue<int>(Parent, "lens_mode") == (int)LensSettingsMode.Adobe; }
         }
 
         [Browsable(false)]

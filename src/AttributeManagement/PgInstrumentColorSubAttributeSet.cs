@@ -24,9 +24,9 @@ namespace torneTec.AttributeManagement
         /// Gets/sets the color for lights/LEDs/... pertaining to the instrument
         /// </summary>
 
-        [LocalizableCategory("CATEGORY_COLOR", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDisplayName("NAME_COLOR_INSTRUMENT", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDescription("DESC_COLOR_INSTRUMENT", Properties.nameSpace, Properties.assembly)]
+        [LocalizableCategory("CATEGORY_COLOR", properties.nameSpace, properties.assembly)]
+        [LocalizableDisplayName("NAME_COLOR_INSTRUMENT", properties.nameSpace, properties.assembly)]
+        [LocalizableDescription("DESC_COLOR_INSTRUMENT", properties.nameSpace, properties.assembly)]
         [SortOrder(10)]
         [HelpID((uint)properties.PropertyID.COLOR_INSTRUMENT)]
         public Color InstrumentColor
@@ -47,9 +47,9 @@ namespace torneTec.AttributeManagement
         /// Gets/sets whether a background should be rendered for this instrument, if the instrument supports
         /// a background
         /// </summary>
-        [LocalizableCategory("CATEGORY_COLOR", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDisplayName("NAME_COLOR_BACKGROUND_ENABLED", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDescription("DESC_COLOR_BACKGROUND_ENABLED", Properties.nameSpace, Properties.assembly)]
+        [LocalizableCategory("CATEGORY_COLOR", properties.nameSpace, properties.assembly)]
+        [LocalizableDisplayName("NAME_COLOR_BACKGROUND_ENABLED", properties.nameSpace, properties.assembly)]
+        [LocalizableDescription("DESC_COLOR_BACKGROUND_ENABLED", properties.nameSpace, properties.assembly)]
         [SortOrder(9)]
         [DependencyInvokeBinding("IsNumeric", true)]
         [DependencyMaster("13D97FC7-306F-4026-BF55-FA5E9385D08C")]
@@ -73,9 +73,9 @@ namespace torneTec.AttributeManagement
         /// Gets/sets the color for a background of this instrument, if supported
         /// </summary>
 
-        [LocalizableCategory("CATEGORY_COLOR", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDisplayName("NAME_COLOR_BACKGROUND", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDescription("DESC_COLOR_BACKGROUND", Properties.nameSpace, Properties.assembly)]
+        [LocalizableCategory("CATEGORY_COLOR", properties.nameSpace, properties.assembly)]
+        [LocalizableDisplayName("NAME_COLOR_BACKGROUND", properties.nameSpace, properties.assembly)]
+        [LocalizableDescription("DESC_COLOR_BACKGROUND", properties.nameSpace, properties.assembly)]
         [SortOrder(8)]
         [DependencyInvokeBinding("IsNumeric", true)]
         [DependencyBinding("13D97FC7-306F-4026-BF55-FA5E9385D08C", true)]

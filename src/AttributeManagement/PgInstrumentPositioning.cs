@@ -73,8 +73,8 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets/sets an instrument's x position
         /// </summary>     
-        [LocalizableDisplayName("NAME_INSTRUMENT_XOFFSET", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDescription("DESC_INSTRUMENT_XOFFSET", Properties.nameSpace, Properties.assembly)]
+        [LocalizableDisplayName("NAME_INSTRUMENT_XOFFSET", properties.nameSpace, properties.assembly)]
+        [LocalizableDescription("DESC_INSTRUMENT_XOFFSET", properties.nameSpace, properties.assembly)]
         [SortOrder(25)]
         [StringFormat("{0:0.#}")]
         [HelpID((uint)properties.PropertyID.INSTRUMENT_XOFFSET)]
@@ -103,8 +103,8 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets/sets an instrument's y position
         /// </summary> 
-        [LocalizableDisplayName("NAME_INSTRUMENT_YOFFSET", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDescription("DESC_INSTRUMENT_YOFFSET", Properties.nameSpace, Properties.assembly)]
+        [LocalizableDisplayName("NAME_INSTRUMENT_YOFFSET", properties.nameSpace, properties.assembly)]
+        [LocalizableDescription("DESC_INSTRUMENT_YOFFSET", properties.nameSpace, properties.assembly)]
         [SortOrder(24)]
         [StringFormat("{0:0.#}")]
         [HelpID((uint)properties.PropertyID.INSTRUMENT_YOFFSET)]
@@ -133,8 +133,8 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets/sets an instrument's position mode
         /// </summary>  
-        [LocalizableDisplayName("NAME_INSTRUMENT_POSITIONMODE", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDescription("DESC_INSTRUMENT_POSITIONMODE", Properties.nameSpace, Properties.assembly)]
+        [LocalizableDisplayName("NAME_INSTRUMENT_POSITIONMODE", properties.nameSpace, properties.assembly)]
+        [LocalizableDescription("DESC_INSTRUMENT_POSITIONMODE", properties.nameSpace, properties.assembly)]
         [SortOrder(32767)]
         [HelpID((uint)properties.PropertyID.INSTRUMENT_POSITION_MODE)]
         public MDLCommonInterfaces.InstrumentPositionMode PixelMode
@@ -163,8 +163,8 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets/sets an instrument's auto position mode
         /// </summary>  
-        [LocalizableDisplayName("NAME_INSTRUMENT_AUTOPOSITIONING", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDescription("DESC_INSTRUMENT_AUTOPOSITIONING", Properties.nameSpace, Properties.assembly)]
+        [LocalizableDisplayName("NAME_INSTRUMENT_AUTOPOSITIONING", properties.nameSpace, properties.assembly)]
+        [LocalizableDescription("DESC_INSTRUMENT_AUTOPOSITIONING", properties.nameSpace, properties.assembly)]
         [SortOrder(19)]        
         [HelpID((uint)properties.PropertyID.AUTO_POSITIONING_ENABLED)]
         public bool AutoPositioningEnabled

@@ -79,9 +79,9 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets an instances of the contained <c>PgSubNumericAttributeSet</c>-derived class
         /// </summary>        
-        [LocalizableCategory("CATEGORY_NUMERIC", Properties.nameSpace, Properties.assembly, 80)] 
-        [LocalizableDisplayName("NAME_INSTRUMENT_NUMERIC", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDescription("DESC_INSTRUMENT_NUMERIC", Properties.nameSpace, Properties.assembly)]
+        [LocalizableCategory("CATEGORY_NUMERIC", properties.nameSpace, properties.assembly, 80)] 
+        [LocalizableDisplayName("NAME_INSTRUMENT_NUMERIC", properties.nameSpace, properties.assembly)]
+        [LocalizableDescription("DESC_INSTRUMENT_NUMERIC", properties.nameSpace, properties.assembly)]
         [HelpID((uint)properties.PropertyID.DESC_INSTRUMENT_NUMERIC)]
         public virtual PgNumericSubAttributeSet Numeric
         {

@@ -26,10 +26,10 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets/sets whether the minimum range selected should be included or not
         /// </summary>
-        [LocalizableDisplayName("NAME_STATE_INCLUDEMIN", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDescription("DESC_STATE_INCLUDEMIN", Properties.nameSpace, Properties.assembly)]
+        [LocalizableDisplayName("NAME_STATE_INCLUDEMIN", properties.nameSpace, properties.assembly)]
+        [LocalizableDescription("DESC_STATE_INCLUDEMIN", properties.nameSpace, properties.assembly)]
         [SortOrder(10)]
-        [LocalizableCategory("CATEGORY_RANGE", Properties.nameSpace, Properties.assembly)]
+        [LocalizableCategory("CATEGORY_RANGE", properties.nameSpace, properties.assembly)]
         [HelpID((uint)(properties.PropertyID.STATE_INCLUDEMIN))]
         public bool IncludeMin
         {
@@ -53,9 +53,9 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets/sets the lower boundary of the range selected 
         /// </summary>  
-        [LocalizableCategory("CATEGORY_RANGE", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDisplayName("NAME_STATE_MINRANGE", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDescription("DESC_STATE_MINRANGE", Properties.nameSpace, Properties.assembly)]
+        [LocalizableCategory("CATEGORY_RANGE", properties.nameSpace, properties.assembly)]
+        [LocalizableDisplayName("NAME_STATE_MINRANGE", properties.nameSpace, properties.assembly)]
+        [LocalizableDescription("DESC_STATE_MINRANGE", properties.nameSpace, properties.assembly)]
         [SortOrder(9)]
         [SpinButtonIncrement(0, 10, -10000000, 10000000)]
         [RangeCheckAttribute(-10000000, 10000000, true, true)]
@@ -88,9 +88,9 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets/sets whether the maximum range selected should be included or not
         /// </summary>  
-        [LocalizableCategory("CATEGORY_RANGE", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDisplayName("NAME_STATE_INCLUDEMAX", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDescription("DESC_STATE_INCLUDEMAX", Properties.nameSpace, Properties.assembly)]
+        [LocalizableCategory("CATEGORY_RANGE", properties.nameSpace, properties.assembly)]
+        [LocalizableDisplayName("NAME_STATE_INCLUDEMAX", properties.nameSpace, properties.assembly)]
+        [LocalizableDescription("DESC_STATE_INCLUDEMAX", properties.nameSpace, properties.assembly)]
         [SortOrder(8)]
         [HelpID((uint)(properties.PropertyID.STATE_INCLUDEMAX))]
         public bool IncludeMax
@@ -113,9 +113,9 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets/sets the upper boundary of the range selected 
         /// </summary>  
-        [LocalizableCategory("CATEGORY_RANGE", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDisplayName("NAME_STATE_MAXRANGE", Properties.nameSpace, Properties.assembly)]
-        [LocalizableDescription("DESC_STATE_MAXRANGE", Properties.nameSpace, Properties.assembly)]
+        [LocalizableCategory("CATEGORY_RANGE", properties.nameSpace, properties.assembly)]
+        [LocalizableDisplayName("NAME_STATE_MAXRANGE", properties.nameSpace, properties.assembly)]
+        [LocalizableDescription("DESC_STATE_MAXRANGE", properties.nameSpace, properties.assembly)]
         [SortOrder(7)]
         [SpinButtonIncrement(0, 10, -10000000, 10000000)]
         [RangeCheckAttribute(-10000000, 10000000, true, true)]

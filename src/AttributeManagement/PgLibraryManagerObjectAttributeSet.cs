@@ -161,7 +161,7 @@ namespace torneTec.AttributeManagement
         [LocalizableDisplayName("NAME_OBJECT_TRANSPARENCY", "torneTec.AttributeManagement.Properties.Resources", Constants.I18NAssembly)]
         [LocalizableDescription("DESC_OBJECT_TRANSPARENCY", "torneTec.AttributeManagement.Properties.Resources", Constants.I18NAssembly)]
         [SortOrder(13)]
-        [DependencyInvokeBinding("RenderMode", RenderMode.XRM_RENDER_MODE_TRANSPARENT)]
+        [DependencyInvokeBinding("RenderMode", RenderMode.Transparent)]
         [RangeCheck(0.0, 100.0)]
         [SpinButtonIncrement(0, 10, 0, 100)]
         [StringFormat(FormatStringConstants.IntegerPercent)]

@@ -46,10 +46,10 @@ namespace torneTec.AttributeManagement
         {
             get
             {
-                // Falls back to NonFree when the stored "behaviour" id is not a defined
+                // Falls back to FixedInertial when the stored "behaviour" id is not a defined
                 // ObserverBehavior value, so an unknown or corrupt id never reaches the grid or
                 // the dependent checks as an out-of-range enum.
-                ObserverBehavior behaviorToReturn = ObserverBehavior.NonFree;
+                ObserverBehavior behaviorToReturn = ObserverBehavior.FixedInertial;
                 int behaviorId = AttributeAssignmentHelper.GetElementAttributeValue<int>(Parent, "behaviour");
                 // Enum.IsDefined works on the boxed int here, so any integer outside the declared
                 // members, including a value written by a different build of the enum, is rejected
@@ -352,9 +352,9 @@ namespace torneTec.AttributeManagement
         [Browsable(false)]
         public bool NonFreeRotationDisabled
         {
-            // Free and Fixed both use other orientation fields, so only the remaining behaviours
+            // Free and FixedInertial both use other orientation fields, so only the remaining behaviours
             // leave XRotation, YRotation and ZRotation enabled.
-            get { return Behavior == ObserverBehavior.Free || Behavior == ObserverBehavior.Fixed; }
+            get { return Behavior == ObserverBehavior.Free || Behavior == ObserverBehavior.FixedInertial; }
         }
 
         /// <summary>
@@ -363,9 +363,9 @@ namespace torneTec.AttributeManagement
         [Browsable(false)]
         public bool AttachedAllowed
         {
-            // Excludes Free and NonFree, leaving attachment enabled for every other behaviour,
+            // Excludes Free and FixedInertial, leaving attachment enabled for every other behaviour,
             // including values added to the enum later.
-            get { return Behavior != ObserverBehavior.Free && Behavior != ObserverBehavior.NonFree; }
+            get { return Behavior != ObserverBehavior.Free && Behavior != ObserverBehavior.FixedInertial; }
         }
 
         protected override void AttributeSet_SceneObjectChangedFired(object sender, SceneObjectPropertyChangedEventArgs eventArgs)

@@ -117,7 +117,7 @@ namespace torneTec.AttributeManagement
             }
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
     }
 
     /// <summary>

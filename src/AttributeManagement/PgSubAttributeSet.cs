@@ -35,7 +35,7 @@ namespace torneTec.AttributeManagement
             get { return (AttributeSet)m_Parent; }
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
         internal void FirePropertyChanged(string propertyName)
         {

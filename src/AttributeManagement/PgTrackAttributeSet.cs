@@ -33,17 +33,17 @@ namespace torneTec.AttributeManagement
 
             // The three button cells are configured here rather than at declaration so their press
             // handlers can reach this instance's Parent.
-            FetchSimulationData.ButtonAlignment = ButtonAlignmentConstants.RIGHT;
+            FetchSimulationData.ButtonAlignment = ButtonAlignmentConstants.Right;
             FetchSimulationData.ButtonText = Resources.BUTTONTEXT_FETCHSIMULATIONDATA;
             FetchSimulationData.ButtonPressed += OnFetchSimulationDataButtonPressed;
 
-            ClearBuffer.ButtonAlignment = ButtonAlignmentConstants.RIGHT;
+            ClearBuffer.ButtonAlignment = ButtonAlignmentConstants.Right;
             ClearBuffer.ButtonText = Resources.BUTTONTEXT_CLEARBUFFER;
             ClearBuffer.ButtonPressed += OnClearBufferButtonPressed;
 
-            Save.ButtonAlignment = ButtonAlignmentConstants.RIGHT;
+            Save.ButtonAlignment = ButtonAlignmentConstants.Right;
             // The save button shows only an image, so it has no text resource.
-            Save.ButtonStyle = ButtonContentStyles.IMAGE;
+            Save.ButtonStyle = ButtonContentStyles.Image;
             Save.Image = Resources.StoreFrameBuffer;
             Save.ButtonPressed += SaveToStream_ButtonPressed;
         }
@@ -97,7 +97,7 @@ namespace torneTec.AttributeManagement
             get
             {
                 // File is the default whenever the parent has no int attribute "data_source".
-                TrackDataSource type = TrackDataSource.File;
+                TrackDataSource type = TrackDataSource.MdfFile;
                 var val = Parent.GetAttribute("data_source") as ElementAttribute<int>;
 
                 if (val != null)
@@ -128,7 +128,7 @@ namespace torneTec.AttributeManagement
         [LocalizableDisplayName("NAME_MDFFILE_NAME", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_MDFFILE_NAME", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(7)]
-        [DependencyInvokeBinding("DataSource", TrackDataSource.File)]
+        [DependencyInvokeBinding("DataSource", TrackDataSource.MdfFile)]
         [Editor(typeof(MDFFileBrowser), typeof(UITypeEditor))]
         [HelpID(260046887)]
         public string MdfFile
@@ -203,7 +203,7 @@ namespace torneTec.AttributeManagement
         [LocalizableDisplayName("NAME_AUTOUPDATE_NAME", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_AUTOUPDATE_NAME", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(4)]
-        [DependencyInvokeBinding("DataSource", TrackDataSource.StreamIO)]
+        [DependencyInvokeBinding("DataSource", TrackDataSource.SimulationBuffer)]
         [HelpID(260046890)]
         public bool AutoUpdate
         {
@@ -226,7 +226,7 @@ namespace torneTec.AttributeManagement
         [LocalizableCategory("CATEGORY_TRACK", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDisplayName("NAME_TRACK_FETCHSIMULATIONBUFFER", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_TRACK_FETCHSIMULATIONBUFFER", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
-        [DependencyInvokeBinding("DataSource", TrackDataSource.StreamIO)]
+        [DependencyInvokeBinding("DataSource", TrackDataSource.SimulationBuffer)]
         [HelpID(260046891)]
         public ButtonCellConfigProvider FetchSimulationData { get; } = new ButtonCellConfigProvider();
 
