@@ -9,7 +9,7 @@ namespace torneTec.AttributeManagement
     /// Converter class for displaying PgInstrumentPostion in the property grid.
     /// </summary>
     /// <seealso cref="System.ComponentModel.ExpandableObjectConverter" />
-    public class InstrumentPostionTypeConverter : ExpandableObjectConverter
+    public partial class InstrumentPostionTypeConverter
     {
         /// <summary>
         /// Gets the set of properties for this type.
@@ -57,7 +57,7 @@ namespace torneTec.AttributeManagement
                     {
                         // Percent mode limits size to 0..100 with step 10; pixel mode limits it to
                         // 0..10000 with step 100.
-                        if (currentPostion.PixelMode == MDLCommonInterfaces.InstrumentPositionMode.InstrumentPosition_Percent)
+                        if (currentPostion.PixelMode == MDLCommonInterfaces.InstrumentPositionMode.PercentageMode)
                         {
                             sb = new torneTec.Visualization.PropertyGrid.SpinButtonIncrementAttribute(0, 10, 0, 100);
                             rc = new torneTec.Visualization.PropertyGrid.RangeCheckAttribute(0, 100, true, true);
@@ -72,7 +72,7 @@ namespace torneTec.AttributeManagement
                     {
                         // Positions may be negative: -100..100 in percent mode and -10000..10000
                         // in pixel mode.
-                        if (currentPostion.PixelMode == MDLCommonInterfaces.InstrumentPositionMode.InstrumentPosition_Percent)
+                        if (currentPostion.PixelMode == MDLCommonInterfaces.InstrumentPositionMode.PercentageMode)
                         {
                             sb = new torneTec.Visualization.PropertyGrid.SpinButtonIncrementAttribute(0, 10, -100, 100);
                             rc = new torneTec.Visualization.PropertyGrid.RangeCheckAttribute(-100, 100, true, true);

@@ -445,10 +445,10 @@ namespace torneTec.AttributeManagement
         /// Maps element attribute names to grid property names so the grid refreshes the right rows
         /// when the scene object changes from outside.
         /// </summary>
-        protected override void attributeSet_SceneObjectChangedFired(object sender, SceneObjectPropertyChangedEventArgs eventArgs)
+        protected override void AttributeSet_SceneObjectChangedFired(object sender, SceneObjectPropertyChangedEventArgs eventArgs)
         {
             // The base handler runs first, before the property-specific notifications below.
-            base.attributeSet_SceneObjectChangedFired(sender, eventArgs);
+            base.AttributeSet_SceneObjectChangedFired(sender, eventArgs);
 
 
             // Attribute names that are not listed raise nothing here beyond what the base does.

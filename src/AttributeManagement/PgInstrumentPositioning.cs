@@ -16,7 +16,7 @@ namespace torneTec.AttributeManagement
     /// <para>This type converter is used for expandable properties. It simply returns a string version of 
     /// the assigned property.</para>
     /// </remarks>
-    public class InstrumentPostionTypeConverter : CollectionItemTypeConverter
+    public partial class InstrumentPostionTypeConverter : CollectionItemTypeConverter
     {
         /// <summary>
         /// Returns a hardcoded string for expandable data types
