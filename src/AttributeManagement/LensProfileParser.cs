@@ -131,7 +131,7 @@ namespace torneTec.AttributeManagement
 				CollectionItem collectionItem = items.ElementAt(i) as CollectionItem;
 				if (collectionItem != null)
 				{
-					IAttribute name = collectionItem.GetAttribute("n");
+					IElementAttribute name = collectionItem.GetAttribute("n");
 
 					// Items are matched by exponent under "n"; the cast throws if "n" does not
 					// hold a boxed int, and that exception ends up in the catch in

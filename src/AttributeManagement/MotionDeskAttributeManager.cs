@@ -36,7 +36,7 @@ namespace torneTec.AttributeManagement
 
             if (pgAttributeSet == null)
             {
-                ElementType type = (attributeSet).ElementType;
+                ElementType type = (ElementType)(attributeSet).ElementType;
                 PgAttributeSet newSet;
 
                 switch (type)

@@ -51,7 +51,7 @@ namespace torneTec.AttributeManagement
             string[] observerList = new string[1];
             // The provider may replace the one-element array. Blank names and duplicates are
             // skipped.
-            infoProvider.GetObserverNames(ref observerList);
+            infoProvider.GetObserverNames(out observerList);
             foreach (var observerName in observerList)
             {
                 if ((!String.IsNullOrWhiteSpace(observerName)) && (!checkedListBox1.Items.Contains(observerName)))

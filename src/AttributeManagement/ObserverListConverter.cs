@@ -21,8 +21,8 @@ namespace torneTec.AttributeManagement
                 // The provider is looked up through the interface GUID on every call, so the list
                 // reflects the current observers each time the drop-down opens.
                 ServiceProvider srvProvider = new ServiceProvider();
-                torneTec.MotionDeskDefinitionsLib.IPropertyGridInfoProvider info = srvProvider.GetService(typeof(torneTec.MotionDeskDefinitionsLib.IPropertyGridInfoProvider).GUID) as torneTec.MotionDeskDefinitionsLib.IPropertyGridInfoProvider;
-                info.GetObserverNames(ref list);
+                MDLCommonInterfaces.IPropertyGridInfoProvider info = srvProvider.GetService(typeof(MDLCommonInterfaces.IPropertyGridInfoProvider).GUID) as MDLCommonInterfaces.IPropertyGridInfoProvider;
+                info.GetObserverNames(out list);
                 stdValuesCollection = new TypeConverter.StandardValuesCollection(list);
             }
             catch (Exception)

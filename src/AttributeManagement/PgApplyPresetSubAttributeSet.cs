@@ -36,7 +36,7 @@ namespace torneTec.AttributeManagement
         /// Default constructor.
         /// </summary>
         /// <param name="parent">The attribute set that is represented in the property grid.</param>
-        public PgApplyPresetSubAttributeSet(AttributeSet parent) : base(parent)
+        public PgApplyPresetSubAttributeSet(AttributeSet parent) : base(parent, null)
         {
             // All providers share the same parent, so every button press lands on one attribute
             // set, told apart only by the mode passed along.

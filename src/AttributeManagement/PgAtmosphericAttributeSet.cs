@@ -172,7 +172,7 @@ namespace torneTec.AttributeManagement
 				var attrib = this.Parent.GetAttribute("mode") as ElementAttribute<int>;
 				if (attrib != null)
 				{
-					nVal = attrib.Value;
+					nVal = attrib.GetValue();
 				}
 				return (AtmosphericMode)nVal;
 			}

@@ -58,15 +58,15 @@ namespace torneTec.AttributeManagement
                 switch (op.ColorMode)
                 {
                     // The fixed modes show plain English names, not resource strings.
-                    case CameraSensorPatternpixelMode.CameraSensorPatternpixel_Red:
+                    case CameraSensorPatternpixelMode.red:
                         return "Red";
-                    case CameraSensorPatternpixelMode.CameraSensorPatternpixel_Green:
+                    case CameraSensorPatternpixelMode.green:
                         return "Green";
-                    case CameraSensorPatternpixelMode.CameraSensorPatternpixel_Blue:
+                    case CameraSensorPatternpixelMode.blue:
                         return "Blue";
-                    case CameraSensorPatternpixelMode.CameraSensorPatternpixel_Luminance:
+                    case CameraSensorPatternpixelMode.luminance:
                         return "Luminance";
-                    case CameraSensorPatternpixelMode.CameraSensorPatternpixel_Custom:
+                    case CameraSensorPatternpixelMode.custom:
                         // Custom mode shows the three coefficients with two decimals each; for
                         // example 0.3, 0.587 and 0.114 give "0.30; 0.59; 0.11". The format uses
                         // the current culture, so the decimal separator follows it.

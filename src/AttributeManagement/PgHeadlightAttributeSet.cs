@@ -15,7 +15,7 @@ namespace torneTec.AttributeManagement {
         /// </summary>
         /// <param name="parent">The attribute set that is represented in the property grid.</param>
         public PgHeadlightAttributeSet(AttributeSet parent)
-            : base(parent)
+            : base(parent, null)
         {
 
         }

@@ -14,7 +14,7 @@ namespace torneTec.AttributeManagement
         /// write one shared set of element attributes.
         /// </summary>
         PgRangeSubAttributeSet rangeSubAttributeSet;
-        PgNumericSubAttributeSet numericSubAttributeSet;
+        PgSubNumericAttributeSet numericSubAttributeSet;
         PgInstrumentColorSubAttributeSet colorSubAttributeSet;
         PgScaleSubAttributeSet scaleSubAttributeSet;
 
@@ -28,10 +28,10 @@ namespace torneTec.AttributeManagement
         {
             // Sub sets are built once per wrapper, and the property getters below always return
             // these same instances.
-            rangeSubAttributeSet = new PgRangeSubAttributeSet(parent);
-            numericSubAttributeSet = new PgNumericSubAttributeSet(parent);
-            colorSubAttributeSet = new PgInstrumentColorSubAttributeSet(parent);
-            scaleSubAttributeSet = new PgScaleSubAttributeSet(parent);
+            rangeSubAttributeSet = new PgRangeSubAttributeSet(parent, null);
+            numericSubAttributeSet = new PgSubNumericAttributeSet(parent, this);
+            colorSubAttributeSet = new PgInstrumentColorSubAttributeSet(parent, null);
+            scaleSubAttributeSet = new PgScaleSubAttributeSet(parent, null);
         }
 
 

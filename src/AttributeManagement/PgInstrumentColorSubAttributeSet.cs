@@ -9,7 +9,7 @@ namespace torneTec.AttributeManagement
     /// <summary>
     /// Represents Color-related functionality, for instruments 
     /// </summary>    
-    public class PgInstrumentColorSubAttributeSet : PgSubAttributeSet
+    public class PgInstrumentColorSubAttributeSet : PgSubAttributeSet, IPGInstrumentColor
     {
         /// <summary>
         /// Default constructor

@@ -8,7 +8,7 @@ namespace torneTec.AttributeManagement
     /// Derived from <see cref="PgSubAttributeSet"/>, RangeSubAttributeSet implements properties to change range dependent settings of the <see cref="PgDefaultAttributeSet"/>.
     /// </summary>
     /// <implements>torneTec.AttributeManagement.RangeSubAttributeSet</implements>
-    public class PgRangeSubAttributeSet : PgSubAttributeSet
+    public class PgRangeSubAttributeSet : PgSubAttributeSet, IPGRange
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="PgRangeSubAttributeSet"/> class.

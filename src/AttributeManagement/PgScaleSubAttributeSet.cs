@@ -5,7 +5,7 @@ namespace torneTec.AttributeManagement
 	/// <summary>
 	/// Sub-attribute set to group and hence visualize the scale attributes in the GUI.
 	/// </summary>
-	public class PgScaleSubAttributeSet : PgSubAttributeSet
+	public class PgScaleSubAttributeSet : PgSubAttributeSet, IPGScale
 	{
 		public PgScaleSubAttributeSet(AttributeSet parent, PgInstrumentBase parentInstrument) : base(parent, parentInstrument) 
 		{

@@ -10,7 +10,7 @@ namespace torneTec.AttributeManagement
     /// <summary>
     /// Subattribute set to group and hence visualize the subnumeric attributes in the GUI.
     /// </summary>
-    public class PgSubNumericAttributeSet : PgNumericSubAttributeSet
+    public class PgSubNumericAttributeSet : PgNumericSubAttributeSet, IPGNumericSettings
     {
         public PgSubNumericAttributeSet(AttributeSet parent, PgAttributeSet parentAttributeSet)
             : base(parent, parentAttributeSet)

@@ -78,11 +78,11 @@ namespace torneTec.AttributeManagement
                     if (StateSourceType.MotionData == pgMotion.SourceType)
                     {
                         // The provider fills the array by reference, replacing the empty default.
-                        infoProvider.GetDataStreamNames(ref dataNames);
+                        infoProvider.GetDataStreamNames(out dataNames);
                     }
                     else
                     {
-                        infoProvider.GetSignalDataNames(ref dataNames);
+                        infoProvider.GetSignalDataNames(out dataNames);
                     }
                 }
 

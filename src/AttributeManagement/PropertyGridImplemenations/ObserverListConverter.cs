@@ -22,7 +22,7 @@ namespace torneTec.AttributeManagement.PropertyGridImplemenations
 			{
                 ServiceProvider serviceProvider = new ServiceProvider();
                 IPropertyGridInfoProvider service = serviceProvider.GetService(typeof(IPropertyGridInfoProvider).GUID) as IPropertyGridInfoProvider;
-                service.GetObserverNames(ref list);
+                service.GetObserverNames(out list);
                 standardValues = new StandardValuesCollection(list);
 			}
 			catch (Exception)
