@@ -422,7 +422,7 @@ namespace torneTec.AttributeManagement
         [torneTec.Visualization.HelpID("AttributeManager.66fab71f.fb9f.4e4f.994d.84c430d34939")]
         [LocalizableCategory("CATEGORY_FOV", ResourceReference.RESOURCE_BASE_IDENTIFIER, ResourceReference.RESOURCE_MANAGER_ID, CATEGORY_FOV)]
         [LocalizableDisplayName("NAME_CAMERA_NEAR_PLANE", ResourceReference.RESOURCE_BASE_IDENTIFIER, ResourceReference.RESOURCE_MANAGER_ID)]
-        [LocalizableDescription("DESC_CAMERA_FAR_PLANE", ResourceReference.RESOURCE_BASE_IDENTIFIER, ResourceReference.RESOURCE_MANAGER_ID)]
+        [LocalizableDescription("DESC_CAMERA_NEAR_PLANE", ResourceReference.RESOURCE_BASE_IDENTIFIER, ResourceReference.RESOURCE_MANAGER_ID)]
         [SpinButtonIncrement(0, 0.05, 0.01, 1)]
         [RangeCheck(0.01, 1.0, true, false)]
         [SortOrder(16)]
