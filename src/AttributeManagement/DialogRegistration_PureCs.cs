@@ -58,8 +58,9 @@ namespace torneTec.AttributeManagement
         private void statesCollection_ListChanged(object sender, EventArgs e)
         {
             // This rebuilds the whole list, so any wrappers held from before are no longer members
-            // of InstrumentStates afterwards.
+            // of InstrumentStates afterwards; listeners are told so that they rebuild too.
             InitializeStates(this.Parent);
+            this.OnListChanged();
         }
         #endregion
         
@@ -519,6 +520,7 @@ namespace torneTec.AttributeManagement
         private void statesCollection_ListChanged(object sender, EventArgs e)
         {
             InitializeStates(this.Parent);
+            this.OnListChanged();
         }
         #endregion
         
@@ -705,7 +707,7 @@ namespace torneTec.AttributeManagement
             // The suffix is the stored item count padded to at least three digits. For example, 12
             // items gives prefix + "012".
             string name = Properties.Resources.STATE_PREFIX + string.Format("{0:000}", collection.CollectionItemList.Count);
-            CollectionItem collItem = PictureStateCollectionAttribute.CreateCollectionItem(name, 0, 0, null, true, true, null, "0");
+            CollectionItem collItem = PictureStateCollectionAttribute.CreateCollectionItem(name, 0, 0, null, true, true, string.Empty, "0");
 
             if (collItem != null)
             {
@@ -913,6 +915,7 @@ namespace torneTec.AttributeManagement
         private void statesCollection_ListChanged(object sender, EventArgs e)
         {
             InitializeStates(this.Parent);
+            this.OnListChanged();
         }
         #endregion
         

@@ -1,6 +1,8 @@
 using System.Drawing;
 using System.Linq;
 using torneTec.AttributeManagement;
+using torneTec.AttributeManagement.Properties;
+using torneTec.Visualization.PropertyGrid;
 using Xunit;
 
 namespace AttributeManager.Tests
@@ -22,6 +24,47 @@ namespace AttributeManager.Tests
             var ranges = states.Skip(1).Cast<PgLedState>().SelectMany(s => new[] { s.MinRange, s.MaxRange });
             Assert.Equal(new[] { -10000000F, 10, 10, 50, 50, 10000000F }, ranges);
             Assert.Equal(Color.FromArgb(255, 0, 255, 0), states[2].LedColor);
+        }
+
+        private static PgMultiStateLedInstrument MigratedLed(out AttributeSet set)
+        {
+            set = (AttributeSet)TestHost.Load("instrument_scene.xml").GetAttributeSet("Led1");
+            return new PgMultiStateLedInstrument(set);
+        }
+
+        private static string[] StoredStateNames(AttributeSet set, string collection)
+        {
+            return ((CollectionElementAttribute)set.GetAttribute(collection)).CollectionItemList.Cast<CollectionItem>().Select(i => i.Name).ToArray();
+        }
+
+        [Fact]
+        public void StatesDescriptorAddsDeletesAndMovesStatesInTheStoredCollection()
+        {
+            var led = MigratedLed(out var set);
+            var states = new PgLedInstrumentStatesConfigurationDescriptor(led.InstrumentStates);
+
+            states.Add(new ConfigurationCollectionAddElementInfo(""));
+            Assert.Equal(5, states.Count());
+            states.Delete(states.ElementAt(1));
+            states.MoveUp(states.Last());
+
+            var expected = new[] { "Default", Resources.WITHIN_RANGE_STATE, Resources.STATE_PREFIX + "004", Resources.OVER_RANGE_STATE };
+            Assert.Equal(expected, StoredStateNames(set, "led_states"));
+            Assert.Equal(expected, states.Select(d => ((PgDefaultLedState)d.Instance).Name));
+            Assert.Contains(Resources.STATE_PREFIX + "004", set.GetAsXmlFragment());
+        }
+
+        [Fact]
+        public void AddedPictureStateIsWrittenWithTheScene()
+        {
+            var set = (AttributeSet)TestHost.Load("instrument_scene.xml").GetAttributeSet("Pic1");
+            var picture = new PgMultiStatePictureInstrument(set);
+            var states = new PgPictureInstrumentStatesConfigurationDescriptor(picture.InstrumentStates);
+
+            states.Add(new ConfigurationCollectionAddElementInfo(""));
+
+            Assert.IsType<PgPictureState>(picture.InstrumentStates[1]);
+            Assert.Contains(Resources.STATE_PREFIX + "001", set.GetAsXmlFragment());
         }
     }
 }
