@@ -62,11 +62,18 @@ namespace torneTec.AttributeManagement
 			}
 			set
 			{
-				// MaxValue is only clamped against MinValue, so lowering it below TicStart is
-				// allowed and can leave the first tick outside the range.
+				// The maximum is clamped against MinValue and then against TicStart, so it never
+				// falls below either of them.
 				if (value < MinValue)
 				{
 					value = MinValue;
+				}
+
+				// Keeps the first tick at or below the range maximum; lowering MaxValue past
+				// TicStart is stopped at TicStart instead of moving the ticks.
+				if (value < TicStart)
+				{
+					value = TicStart;
 				}
 
 				AttributeAssignmentHelper.SetArrayAttributeElement<float>(Parent, "scale_range", 1, value);

@@ -66,5 +66,46 @@ namespace AttributeManager.Tests
             Assert.IsType<PgPictureState>(picture.InstrumentStates[1]);
             Assert.Contains(Resources.STATE_PREFIX + "001", set.GetAsXmlFragment());
         }
+
+        private static PgInstrumentAttributeSet Gauge(out AttributeSet set)
+        {
+            // made the way MotionDeskAttributeManager's switch makes it for Instrument
+            set = (AttributeSet)TestHost.Load("instrument_scene.xml").GetAttributeSet("Gauge1");
+            return new PgInstrumentAttributeSet(set);
+        }
+
+        [Fact]
+        public void SubSetsWriteThroughToTheInstrumentsSet()
+        {
+            var gauge = Gauge(out var set);
+
+            gauge.Range.MaxRange = 80;
+            gauge.Numeric.Decimal = 4;
+            gauge.Color.InstrumentColor = Color.FromArgb(255, 1, 2, 3);
+            gauge.Scale.TicStart = 20;
+
+            Assert.Equal(80F, AttributeAssignmentHelper.GetArrayAttributeElement<float>(set, "range", 1));
+            Assert.Equal(4, AttributeAssignmentHelper.GetArrayAttributeElement<int>(set, "decimal_format", 1));
+            Assert.Equal("255 1 2 3", set.GetAttribute("instrument_color").GetValueAsString());
+            Assert.Equal(20F, AttributeAssignmentHelper.GetElementAttributeValue<float>(set, "scale_start"));
+        }
+
+        [Fact]
+        public void ScaleKeepsMinBelowTicStartBelowMax()
+        {
+            var scale = Gauge(out var set).Scale;   // range 0..100, tic start 0
+            scale.TicStart = 40;
+
+            scale.MaxValue = 30;
+            Assert.Equal(40F, scale.MaxValue);
+            scale.MinValue = 60;
+            Assert.Equal(40F, scale.MinValue);
+            scale.MaxValue = 100;
+            scale.MinValue = 0;
+            scale.TicStart = 150;
+            Assert.Equal(100F, scale.TicStart);
+            scale.TicStart = -5;
+            Assert.Equal(0F, scale.TicStart);
+        }
     }
 }
