@@ -1,7 +1,9 @@
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using torneTec.AttributeManagement;
 using torneTec.AttributeManagement.Properties;
+using MDLCommonInterfaces;
 using torneTec.Visualization.PropertyGrid;
 using Xunit;
 
@@ -106,6 +108,42 @@ namespace AttributeManager.Tests
             Assert.Equal(100F, scale.TicStart);
             scale.TicStart = -5;
             Assert.Equal(0F, scale.TicStart);
+        }
+
+        private static double[] Limits(PgInstrumentPositioning positioning, string property)
+        {
+            var descriptor = TypeDescriptor.GetConverter(positioning).GetProperties(null, positioning, null)[property];
+            var spin = (SpinButtonIncrementAttribute)descriptor.Attributes[typeof(SpinButtonIncrementAttribute)];
+            var range = (RangeCheckAttribute)descriptor.Attributes[typeof(RangeCheckAttribute)];
+            return new[] { spin.Minimum, spin.Maximum, range.Minimum, range.Maximum };
+        }
+
+        [Fact]
+        public void PositioningConverterGivesLimitsByPositionMode()
+        {
+            var positioning = MigratedLed(out var set).Positioning;
+
+            Assert.Equal(new double[] { 0, 100, 0, 100 }, Limits(positioning, "Height"));
+            Assert.Equal(new double[] { -100, 100, -100, 100 }, Limits(positioning, "XOffset"));
+            positioning.PixelMode = InstrumentPositionMode.PixelMode;
+            Assert.Equal(new double[] { 0, 10000, 0, 10000 }, Limits(positioning, "Width"));
+            Assert.Equal(new double[] { -10000, 10000, -10000, 10000 }, Limits(positioning, "YOffset"));
+        }
+
+        [Fact]
+        public void PositioningStoresPercentAsFractionAndPixelsAsEntered()
+        {
+            var led = MigratedLed(out var set);
+            var positioning = (PgRectangularInstrumentInstrumentPositioning)led.Positioning;
+
+            positioning.Height = 40;
+            Assert.Equal(0.4F, AttributeAssignmentHelper.GetArrayAttributeElement<float>(set, "size", 1));
+            positioning.PixelMode = InstrumentPositionMode.PixelMode;
+            positioning.XOffset = 40;
+            Assert.Equal(40F, AttributeAssignmentHelper.GetArrayAttributeElement<float>(set, "offset", 0));
+
+            led.Form = InstrumentForm.Round;
+            Assert.Null(TypeDescriptor.GetProperties(led.Positioning)["Height"]);
         }
     }
 }
