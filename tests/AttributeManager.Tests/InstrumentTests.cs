@@ -145,5 +145,42 @@ namespace AttributeManager.Tests
             led.Form = InstrumentForm.Round;
             Assert.Null(TypeDescriptor.GetProperties(led.Positioning)["Height"]);
         }
+
+        [Fact]
+        public void FrameInstrumentWritesItsBackgroundAndChildInstruments()
+        {
+            var set = (AttributeSet)TestHost.Load("instrument_scene.xml").GetAttributeSet("Frame1");
+            var frame = new PgFrameInstrument(set);   // as the switch would make it for FrameInstrument
+            var grid = new XGrid();
+            grid.SelectedObjects = new object[] { frame };
+
+            var background = grid.GetPropertyDescriptor(frame, "Background");
+            Assert.NotNull(background.Converter.GetProperties(null, frame.Background, null)["PicturePath"]);
+            frame.Background.BackgroundColor = Color.FromArgb(255, 9, 8, 7);
+            Assert.Equal("255 9 8 7", set.GetAttribute("bk_color").GetValueAsString());
+            Assert.Null(TypeDescriptor.GetConverter(frame).GetProperties(frame)["InstrumentType"]);
+
+            var item = (CollectionItem)((CollectionElementAttribute)set.GetAttribute("child_instruments")).CollectionItemList[0];
+            var child = new PgChildGaugeInstrument(item.Attributes);
+            Assert.True(child.IsPrimaryChild);
+            child.XOffset = 120;
+            Assert.Equal(120F, AttributeAssignmentHelper.GetArrayAttributeElement<float>(item.Attributes, "offset", 0));
+            Assert.Null(TypeDescriptor.GetConverter(child).GetProperties(child)["Positioning"]);
+        }
+
+        [Fact]
+        public void WorldEnvironmentWritesGroundAndSky()
+        {
+            var set = (AttributeSet)TestHost.Load("instrument_scene.xml").GetAttributeSet("World1");
+            var world = new PgWorldEnvironment(set);   // as the switch would make it for WorldEnvironment
+
+            world.GroundEnable = false;
+            world.SkyZRot = 90;
+            world.SkyTexture = "sky.png";
+
+            Assert.Equal("0", set.GetAttribute("ground_enable").GetValueAsString());
+            Assert.Equal(90F, AttributeAssignmentHelper.GetElementAttributeValue<float>(set, "sky_zrot"));
+            Assert.Equal("sky.png", world.SkyTexture);
+        }
     }
 }
