@@ -514,9 +514,9 @@ namespace torneTec.AttributeManagement
 				case "instrument_color": FirePropertyChanged("InstrumentColor"); break;
                 // The background colour is refreshed with the enabled flag because its state
                 // depends on that flag.
-                case "background_enabled": FirePropertyChanged("BackgroundEnabled"); FirePropertyChanged("BackgroundColor"); break;
+                case "bk_enabled": FirePropertyChanged("BackgroundEnabled"); FirePropertyChanged("BackgroundColor"); break;
 
-                case "background_color": FirePropertyChanged("BackgroundColor"); break;
+                case "bk_color": FirePropertyChanged("BackgroundColor"); break;
 					//Range
 				case "range": FirePropertyChanged("MinRange"); FirePropertyChanged("MaxRange"); break;
 

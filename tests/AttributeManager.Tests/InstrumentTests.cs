@@ -182,5 +182,38 @@ namespace AttributeManager.Tests
             Assert.Equal(90F, AttributeAssignmentHelper.GetElementAttributeValue<float>(set, "sky_zrot"));
             Assert.Equal("sky.png", world.SkyTexture);
         }
+
+        [Fact]
+        public void DefaultStateCannotBeDeletedMovedOrPassed()
+        {
+            var led = MigratedLed(out var set);
+            var states = new PgLedInstrumentStatesConfigurationDescriptor(led.InstrumentStates);
+            var before = StoredStateNames(set, "led_states");
+            var d = states.ToList();
+
+            Assert.False(states.IsDeletingSupported(d[0]));
+            Assert.False(states.IsMoveDownSupported(d[0]));
+            Assert.False(states.IsMoveUpSupported(d[1]));
+            Assert.True(states.IsMoveUpSupported(d[2]));
+            Assert.False(states.IsMoveDownSupported(d[3]));
+            states.Delete(d[0]);
+            states.MoveUp(d[1]);
+            states.MoveDown(d[3]);
+
+            Assert.Equal(before, StoredStateNames(set, "led_states"));
+            Assert.IsNotType<PgLedState>(led.InstrumentStates[0]);
+        }
+
+        [Fact]
+        public void HostChangeOfTheBackgroundRefreshesTheInstrument()
+        {
+            var gauge = Gauge(out var set);
+            var changed = new System.Collections.Generic.List<string>();
+            gauge.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            set.GetAttribute("bk_enabled").Value = 1;
+
+            Assert.Equal(new[] { "BackgroundEnabled", "BackgroundColor" }, changed);
+        }
     }
 }
