@@ -1,42 +1,65 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using MDLCommonInterfaces;
 using torneTec.AttributeManagement;
 using torneTec.AttributeManagement.Properties;
-using MDLCommonInterfaces;
 using torneTec.Visualization.PropertyGrid;
 using Xunit;
 
 namespace AttributeManager.Tests
 {
+    /// <summary>
+    /// Instrument wrappers over sets loaded from Data/instrument_scene.xml. The wrappers are made
+    /// the way MotionDeskAttributeManager's switch makes them for their element types.
+    /// </summary>
     public class InstrumentTests
     {
+        private static AttributeSet Load(string id)
+        {
+            return (AttributeSet)TestHost.Load("instrument_scene.xml").GetAttributeSet(id);
+        }
+
+        private static PgMultiStateLedInstrument MigratedLed(out AttributeSet set)
+        {
+            set = Load("Led1");
+            return new PgMultiStateLedInstrument(set);
+        }
+
+        private static PgInstrumentAttributeSet Gauge(out AttributeSet set)
+        {
+            set = Load("Gauge1");
+            return new PgInstrumentAttributeSet(set);
+        }
+
+        private static string[] StoredStateNames(AttributeSet set, string collection)
+        {
+            return ((CollectionElementAttribute)set.GetAttribute(collection)).CollectionItemList.Cast<CollectionItem>().Select(i => i.Name).ToArray();
+        }
+
+        private static double[] Limits(PgInstrumentPositioning positioning, string property)
+        {
+            var descriptor = TypeDescriptor.GetConverter(positioning).GetProperties(null, positioning, null)[property];
+            var spin = (SpinButtonIncrementAttribute)descriptor.Attributes[typeof(SpinButtonIncrementAttribute)];
+            var range = (RangeCheckAttribute)descriptor.Attributes[typeof(RangeCheckAttribute)];
+            return new[] { spin.Minimum, spin.Maximum, range.Minimum, range.Maximum };
+        }
+
+        // One test per job
+
         [Fact]
         public void OldLedInstrumentLoadsAsMultiStateLedWithItsRangeStates()
         {
-            var manager = TestHost.Load("instrument_scene.xml");
-            var set = (AttributeSet)manager.GetAttributeSet("Led1");
+            var led = MigratedLed(out var set);
             Assert.Equal(SceneElementType.MultiStateLed, set.ElementType);
 
-            // made the way MotionDeskAttributeManager's switch makes it for MultiStateLed
-            var led = new PgMultiStateLedInstrument(set);
             var states = led.InstrumentStates;
             Assert.Equal(4, states.Count);
             Assert.IsNotType<PgLedState>(states[0]);
             var ranges = states.Skip(1).Cast<PgLedState>().SelectMany(s => new[] { s.MinRange, s.MaxRange });
             Assert.Equal(new[] { -10000000F, 10, 10, 50, 50, 10000000F }, ranges);
             Assert.Equal(Color.FromArgb(255, 0, 255, 0), states[2].LedColor);
-        }
-
-        private static PgMultiStateLedInstrument MigratedLed(out AttributeSet set)
-        {
-            set = (AttributeSet)TestHost.Load("instrument_scene.xml").GetAttributeSet("Led1");
-            return new PgMultiStateLedInstrument(set);
-        }
-
-        private static string[] StoredStateNames(AttributeSet set, string collection)
-        {
-            return ((CollectionElementAttribute)set.GetAttribute(collection)).CollectionItemList.Cast<CollectionItem>().Select(i => i.Name).ToArray();
         }
 
         [Fact]
@@ -57,26 +80,6 @@ namespace AttributeManager.Tests
         }
 
         [Fact]
-        public void AddedPictureStateIsWrittenWithTheScene()
-        {
-            var set = (AttributeSet)TestHost.Load("instrument_scene.xml").GetAttributeSet("Pic1");
-            var picture = new PgMultiStatePictureInstrument(set);
-            var states = new PgPictureInstrumentStatesConfigurationDescriptor(picture.InstrumentStates);
-
-            states.Add(new ConfigurationCollectionAddElementInfo(""));
-
-            Assert.IsType<PgPictureState>(picture.InstrumentStates[1]);
-            Assert.Contains(Resources.STATE_PREFIX + "001", set.GetAsXmlFragment());
-        }
-
-        private static PgInstrumentAttributeSet Gauge(out AttributeSet set)
-        {
-            // made the way MotionDeskAttributeManager's switch makes it for Instrument
-            set = (AttributeSet)TestHost.Load("instrument_scene.xml").GetAttributeSet("Gauge1");
-            return new PgInstrumentAttributeSet(set);
-        }
-
-        [Fact]
         public void SubSetsWriteThroughToTheInstrumentsSet()
         {
             var gauge = Gauge(out var set);
@@ -93,35 +96,9 @@ namespace AttributeManager.Tests
         }
 
         [Fact]
-        public void ScaleKeepsMinBelowTicStartBelowMax()
-        {
-            var scale = Gauge(out var set).Scale;   // range 0..100, tic start 0
-            scale.TicStart = 40;
-
-            scale.MaxValue = 30;
-            Assert.Equal(40F, scale.MaxValue);
-            scale.MinValue = 60;
-            Assert.Equal(40F, scale.MinValue);
-            scale.MaxValue = 100;
-            scale.MinValue = 0;
-            scale.TicStart = 150;
-            Assert.Equal(100F, scale.TicStart);
-            scale.TicStart = -5;
-            Assert.Equal(0F, scale.TicStart);
-        }
-
-        private static double[] Limits(PgInstrumentPositioning positioning, string property)
-        {
-            var descriptor = TypeDescriptor.GetConverter(positioning).GetProperties(null, positioning, null)[property];
-            var spin = (SpinButtonIncrementAttribute)descriptor.Attributes[typeof(SpinButtonIncrementAttribute)];
-            var range = (RangeCheckAttribute)descriptor.Attributes[typeof(RangeCheckAttribute)];
-            return new[] { spin.Minimum, spin.Maximum, range.Minimum, range.Maximum };
-        }
-
-        [Fact]
         public void PositioningConverterGivesLimitsByPositionMode()
         {
-            var positioning = MigratedLed(out var set).Positioning;
+            var positioning = MigratedLed(out _).Positioning;
 
             Assert.Equal(new double[] { 0, 100, 0, 100 }, Limits(positioning, "Height"));
             Assert.Equal(new double[] { -100, 100, -100, 100 }, Limits(positioning, "XOffset"));
@@ -131,27 +108,11 @@ namespace AttributeManager.Tests
         }
 
         [Fact]
-        public void PositioningStoresPercentAsFractionAndPixelsAsEntered()
-        {
-            var led = MigratedLed(out var set);
-            var positioning = (PgRectangularInstrumentInstrumentPositioning)led.Positioning;
-
-            positioning.Height = 40;
-            Assert.Equal(0.4F, AttributeAssignmentHelper.GetArrayAttributeElement<float>(set, "size", 1));
-            positioning.PixelMode = InstrumentPositionMode.PixelMode;
-            positioning.XOffset = 40;
-            Assert.Equal(40F, AttributeAssignmentHelper.GetArrayAttributeElement<float>(set, "offset", 0));
-
-            led.Form = InstrumentForm.Round;
-            Assert.Null(TypeDescriptor.GetProperties(led.Positioning)["Height"]);
-        }
-
-        [Fact]
         public void FrameInstrumentWritesItsBackgroundAndChildInstruments()
         {
-            var set = (AttributeSet)TestHost.Load("instrument_scene.xml").GetAttributeSet("Frame1");
-            var frame = new PgFrameInstrument(set);   // as the switch would make it for FrameInstrument
-            var grid = new XGrid();
+            var set = Load("Frame1");
+            var frame = new PgFrameInstrument(set);
+            using var grid = new XGrid();
             grid.SelectedObjects = new object[] { frame };
 
             var background = grid.GetPropertyDescriptor(frame, "Background");
@@ -171,8 +132,8 @@ namespace AttributeManager.Tests
         [Fact]
         public void WorldEnvironmentWritesGroundAndSky()
         {
-            var set = (AttributeSet)TestHost.Load("instrument_scene.xml").GetAttributeSet("World1");
-            var world = new PgWorldEnvironment(set);   // as the switch would make it for WorldEnvironment
+            var set = Load("World1");
+            var world = new PgWorldEnvironment(set);
 
             world.GroundEnable = false;
             world.SkyZRot = 90;
@@ -182,6 +143,8 @@ namespace AttributeManager.Tests
             Assert.Equal(90F, AttributeAssignmentHelper.GetElementAttributeValue<float>(set, "sky_zrot"));
             Assert.Equal("sky.png", world.SkyTexture);
         }
+
+        // Rules and branches the jobs rest on
 
         [Fact]
         public void DefaultStateCannotBeDeletedMovedOrPassed()
@@ -205,10 +168,57 @@ namespace AttributeManager.Tests
         }
 
         [Fact]
+        public void AddedPictureStateIsWrittenWithTheScene()
+        {
+            var set = Load("Pic1");
+            var picture = new PgMultiStatePictureInstrument(set);
+            var states = new PgPictureInstrumentStatesConfigurationDescriptor(picture.InstrumentStates);
+
+            states.Add(new ConfigurationCollectionAddElementInfo(""));
+
+            Assert.IsType<PgPictureState>(picture.InstrumentStates[1]);
+            Assert.Contains(Resources.STATE_PREFIX + "001", set.GetAsXmlFragment());
+        }
+
+        [Fact]
+        public void ScaleKeepsMinBelowTicStartBelowMax()
+        {
+            var scale = Gauge(out _).Scale;   // range 0..100, tic start 0
+            scale.TicStart = 40;
+
+            scale.MaxValue = 30;
+            Assert.Equal(40F, scale.MaxValue);
+            scale.MinValue = 60;
+            Assert.Equal(40F, scale.MinValue);
+            scale.MaxValue = 100;
+            scale.MinValue = 0;
+            scale.TicStart = 150;
+            Assert.Equal(100F, scale.TicStart);
+            scale.TicStart = -5;
+            Assert.Equal(0F, scale.TicStart);
+        }
+
+        [Fact]
+        public void PositioningStoresPercentAsFractionAndPixelsAsEntered()
+        {
+            var led = MigratedLed(out var set);
+            var positioning = (PgRectangularInstrumentInstrumentPositioning)led.Positioning;
+
+            positioning.Height = 40;
+            Assert.Equal(0.4F, AttributeAssignmentHelper.GetArrayAttributeElement<float>(set, "size", 1));
+            positioning.PixelMode = InstrumentPositionMode.PixelMode;
+            positioning.XOffset = 40;
+            Assert.Equal(40F, AttributeAssignmentHelper.GetArrayAttributeElement<float>(set, "offset", 0));
+
+            led.Form = InstrumentForm.Round;
+            Assert.Null(TypeDescriptor.GetProperties(led.Positioning)["Height"]);
+        }
+
+        [Fact]
         public void HostChangeOfTheBackgroundRefreshesTheInstrument()
         {
             var gauge = Gauge(out var set);
-            var changed = new System.Collections.Generic.List<string>();
+            var changed = new List<string>();
             gauge.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
 
             set.GetAttribute("bk_enabled").Value = 1;
