@@ -319,6 +319,7 @@ namespace torneTec.AttributeManagement
         [LocalizableDisplayName("NAME_INSTRUMENT_RANGE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [HelpID(260046906)]
+        [TypeConverter(typeof(ExpandableObjectConverter))]
         [SortOrder(18)]
         public IPGRange Range
         {
@@ -334,6 +335,7 @@ namespace torneTec.AttributeManagement
         [LocalizableDisplayName("NAME_INSTRUMENT_NUMERIC", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [HelpID(260046907)]
+        [TypeConverter(typeof(ExpandableObjectConverter))]
         [SortOrder(19)]
         public IPGNumericSettings Numeric
         {
@@ -347,6 +349,7 @@ namespace torneTec.AttributeManagement
         [LocalizableDisplayName("NAME_INSTRUMENT_COLOR", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [HelpID(260046908)]
+        [TypeConverter(typeof(ExpandableObjectConverter))]
         [SortOrder(18)]
         public IPGInstrumentColor Color
         {
@@ -360,6 +363,7 @@ namespace torneTec.AttributeManagement
         [LocalizableDisplayName("NAME_INSTRUMENT_SCALE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [HelpID(260046909)]
+        [TypeConverter(typeof(ExpandableObjectConverter))]
         [DependencyInvokeBinding("IsScaleInstrument", true)]
         [SortOrder(17)]
         public IPGScale Scale

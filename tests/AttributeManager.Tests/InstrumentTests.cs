@@ -83,11 +83,18 @@ namespace AttributeManager.Tests
         public void SubSetsWriteThroughToTheInstrumentsSet()
         {
             var gauge = Gauge(out var set);
+            void Edit(string subSet, string property, object value)
+            {
+                // as the grid edits an expanded sub set
+                var sub = TypeDescriptor.GetProperties(gauge)[subSet];
+                var owner = sub.GetValue(gauge);
+                sub.Converter.GetProperties(owner)[property].SetValue(owner, value);
+            }
 
-            gauge.Range.MaxRange = 80;
-            gauge.Numeric.Decimal = 4;
-            gauge.Color.InstrumentColor = Color.FromArgb(255, 1, 2, 3);
-            gauge.Scale.TicStart = 20;
+            Edit("Range", "MaxRange", 80F);
+            Edit("Numeric", "Decimal", 4);
+            Edit("Color", "InstrumentColor", Color.FromArgb(255, 1, 2, 3));
+            Edit("Scale", "TicStart", 20F);
 
             Assert.Equal(80F, AttributeAssignmentHelper.GetArrayAttributeElement<float>(set, "range", 1));
             Assert.Equal(4, AttributeAssignmentHelper.GetArrayAttributeElement<int>(set, "decimal_format", 1));
