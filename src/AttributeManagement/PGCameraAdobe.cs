@@ -380,9 +380,10 @@ namespace torneTec.AttributeManagement
                 List<PgPolynomialCoefficient> polynomial = GetCurrentPolynomialList();
                 // The view list gets the entry before the attribute collection does. The
                 // ListChanged handler subscribed in the constructor rebuilds both lists from the
-                // attributes.
+                // attributes; the listeners of this profile are then told, as on remove.
                 polynomial.Add(coefficient);
                 this.PolynomialCoefficientCollection.AddItem(pcItem);
+                this.OnListChanged();
             }
         }
 

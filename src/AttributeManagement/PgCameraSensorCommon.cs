@@ -361,7 +361,9 @@ namespace torneTec.AttributeManagement
                 for (int i = 0; i < lensInformationList.Count; i++)
                 {
                     CollectionItem liItem = (CollectionItem)lensInformationList.ElementAt(i); AttributeSet liAttrSet = liItem.Attributes;
-                    AttributeManager.AddMissingAttributes(defaultLensInformationAttributeSet, liAttrSet);
+                    // Each item gets its own copy: a missing collection is added as the template's
+                    // attribute object itself, which the items must not share.
+                    AttributeManager.AddMissingAttributes((AttributeSet)defaultLensInformationAttributeSet.Copy(), liAttrSet);
                 }
             }
         }
