@@ -213,14 +213,15 @@ namespace torneTec.AttributeManagement
         /// </summary>
         private void UpdateList()
         {
-            // The list is rebuilt from the sensor's radial distortion coefficients rather than
-            // patched, so it always matches the sensor after a ListChanged event.
+            // The list is rebuilt from the sensor's current coefficients (chroma green when
+            // chromatic aberration is on, else radial distortion) rather than patched, so it
+            // always matches the sensor after a ListChanged event.
             polynomCoefficientList.Clear();
             if (LensAdobeProfile == null)
             { 
                 return;
             }
-            foreach (var item in LensAdobeProfile.radialDistortion.CoefficientList)
+            foreach (var item in LensAdobeProfile.GetCurrentPolynomialList())
             {
                 polynomCoefficientList.Add(new PgPolynomialCoefficientDescriptor(item));
             }

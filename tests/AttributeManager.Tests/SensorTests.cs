@@ -1,9 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Drawing.Design;
 using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using MDLCommonInterfaces;
 using torneTec.AttributeManagement;
+using torneTec.AttributeManagement.PropertyGridImplemenations;
+using torneTec.Common.MessageHandler;
+using torneTec.Common.ServiceProvider;
 using torneTec.Visualization.PropertyGrid;
 using torneTec.Visualization.PropertyGrid.Dialogs;
 using Xunit;
@@ -14,8 +21,34 @@ namespace AttributeManager.Tests
     /// Sensor wrappers over sets loaded from Data/sensor_scene.xml. The wrappers are made the way
     /// MotionDeskAttributeManager's switch makes them for the sensor element types.
     /// </summary>
+    [Collection("Host services")]
     public class SensorTests
     {
+        /// <summary>The host's grid information service as the sensor wrappers ask it.</summary>
+        private class SensorHost : IPropertyGridInfoProvider
+        {
+            public bool ExtraLaserModes;
+            public string[] SignalNames = new string[0];
+            public Func<string, string, string> Paths = (path, id) => path;
+
+            public static SensorHost Register()
+            {
+                var host = new SensorHost();
+                new ServiceProvider().SetService(typeof(IPropertyGridInfoProvider).GUID, host);
+                return host;
+            }
+
+            public void GetDataStreamNames(out string[] ret) { ret = new string[0]; }
+            public void GetSignalDataNames(out string[] ret) { ret = SignalNames; }
+            public void GetMovableNames(out string[] ret) { ret = new string[0]; }
+            public void GetObserverNames(out string[] ret) { ret = new string[0]; }
+            public void GetSubObjectStateNames(string id, out string[] ret) { ret = new string[0]; }
+            public void IsAdvancedLighting(ref bool advancedLighting) { }
+            public void IsCSVLookUpTableValid(string path, ref bool valid) { }
+            public void AdditionalLaserOutputmodesAccesible(out bool accessible) { accessible = ExtraLaserModes; }
+            public string GetAbsolutePath(string path, string id) => Paths(path, id);
+        }
+
         private static AttributeSet Load(string id)
         {
             return (AttributeSet)TestHost.Load("sensor_scene.xml").GetAttributeSet(id);
@@ -44,6 +77,7 @@ namespace AttributeManager.Tests
             Assert.Equal(new[] { "1n1", "+0n2", "+0.1n3", "+0n4", "+0.02n5" }, Terms(LensInformation(set, 0), "polynomial"));
             Assert.Equal(new[] { "1n1", "+0n2", "+0.3n3", "+0n4", "+0.4n5", "+0n6", "+0.5n7" }, Terms(LensInformation(set, 1), "polynomial"));
             Assert.Equal(new[] { "1n1", "+0n2", "+0.6n3", "+0n4", "+0.7n5" }, Terms(LensInformation(set, 2), "polynomial"));
+            Assert.Equal(new[] { "1n1", "+0n2", "+0.01n3", "+0n4", "+0n5", "+0n6", "+0.03n7" }, Terms(LensInformation(set, 0), "polynomial_chrom_green"));
             Assert.Null(LensInformation(set, 1).GetAttribute("pers_k1"));
             Assert.Equal(new[] { 1, 2, 3, 4, 5 }, camera.LensConfigAdobe.radialDistortion.CoefficientList.Select(c => c.Exponent));
         }
@@ -107,6 +141,162 @@ namespace AttributeManager.Tests
 
             camera.PostProcessingFilePath = Path.Combine(customerObjects, "other", "filter.dll");
             Assert.Equal("%plugins%" + Path.DirectorySeparatorChar + Path.Combine("post", "filter.dll"), camera.PostProcessingFilePath);
+        }
+    
+        // Rules the jobs rest on
+
+        [Fact]
+        public void FishEyeMigrationTakesTheLensModeFromTheChromaticSwitchAndRepairsThePolynomial()
+        {
+            var set = Load("OldFishEye");
+            var fishEye = new PgFishEyeCameraSensor(set);
+
+            Assert.Equal(LensSettingsMode.Adobe, fishEye.LensSettings);
+            Assert.Null(set.GetAttribute("enable_distortion"));
+            Assert.NotNull(set.GetAttribute("chromatic_aberration_enabled"));
+            // A power given twice adds up; a missing power is filled in with 0.
+            Assert.Equal(new[] { "1n1", "+0n2", "+0.75n3" }, Terms(LensInformation(set, 0), "polynomial"));
+        }
+
+        [Fact]
+        public void WithChromaticAberrationOnTheCoefficientEditorEditsTheChromaGreenPolynomial()
+        {
+            var set = Load("Cam");
+            var adobe = new PgCameraSensor(set).LensConfigAdobe;
+            adobe.ChromaticAbberationEnabled = true;
+            var coefficients = Descriptor(adobe.chromaticAberationGreen, "ChromaGreenCoefficientList");
+
+            coefficients.Add(new ConfigurationCollectionAddElementInfo(""));
+
+            Assert.Equal(new[] { 1, 2 }, Exponents(coefficients));
+            Assert.Same(adobe.chromaticAberationGreen.ChromaGreenCoefficientList.Last(), CollectionEditor.Entries(coefficients).Last().Instance);
+            Assert.Equal(new[] { "1n1", "+0n2" }, Terms(LensInformation(set, 0), "polynomial_chrom_green"));
+            Assert.Equal(new[] { "1n1" }, Terms(LensInformation(set, 0), "polynomial"));
+        }
+    
+        /// <summary>The grid's drop-down service; it picks the entry at the given index of a lens profile list.</summary>
+        private class PickingEditorService : IWindowsFormsEditorService, IServiceProvider
+        {
+            private readonly int index;
+
+            public PickingEditorService(int index) { this.index = index; }
+
+            public object GetService(Type serviceType) => serviceType == typeof(IWindowsFormsEditorService) ? this : null;
+            public void CloseDropDown() { }
+            public DialogResult ShowDialog(Form dialog) => DialogResult.OK;
+
+            public void DropDownControl(Control control)
+            {
+                ((ListBox)control.Controls[0]).SelectedIndex = index;
+                ((LensProfileListControl)control).Pick();
+            }
+        }
+
+        [Fact]
+        public void PickingALensProfileMakesItActiveAndItsDefaultChromaValuesSwitchChromaticAberrationOff()
+        {
+            var set = Load("OldCam");
+            var camera = new PgCameraSensor(set);
+            var adobe = camera.LensConfigAdobe;
+            adobe.ChromaticAbberationEnabled = true;
+            var grid = new XGrid();
+            grid.SelectedObjects = new object[] { adobe };
+            var lensInformations = grid.GetPropertyDescriptor(adobe, "LensInformations");
+
+            var picked = ((UITypeEditor)lensInformations.GetEditor(typeof(UITypeEditor))).EditValue(null, new PickingEditorService(2), adobe.LensInformations);
+            lensInformations.SetValue(adobe, picked);
+
+            Assert.Equal("FocalLength = 50; FocusDistance = 1000; ApertureValue = 2.8", picked);
+            Assert.Equal(2, AttributeAssignmentHelper.GetElementAttributeValue<int>(set, "active_li_index"));
+            Assert.Equal(50f, camera.FocalLength);
+            Assert.False(adobe.ChromaticAbberationEnabled);
+        }
+
+        [Fact]
+        public void LaserKeepsTheObjectAndReflectivityOutputsHiddenUnlessTheHostOffersThem()
+        {
+            SensorHost.Register().ExtraLaserModes = false;
+            var laser = new PgLaserSensor(Load("Laser"));
+
+            var properties = TypeDescriptor.GetProperties(laser);
+            Assert.False(properties["OutputMode_Object"].IsBrowsable);
+            Assert.False(properties["OutputMode_Reflectivity"].IsBrowsable);
+            Assert.True(properties["OutputMode_Material"].IsBrowsable);
+        }
+
+        [Fact]
+        public void SensorRowsRefreshWhenTheHostChangesTheirAttributes()
+        {
+            SensorHost.Register();
+            var set = Load("Laser");
+            var laser = new PgLaserSensor(set);
+            var refreshed = new List<string>();
+            laser.PropertyChanged += (sender, e) => refreshed.Add(e.PropertyName);
+
+            set.GetAttribute("offset_pos").Value = new[] { 1f, 2f, 3f };
+            set.GetAttribute("horizontal_fov").Value = 45f;
+
+            Assert.Equal(new[] { "XOffset", "YOffset", "ZOffset", "Horizontal" }, refreshed);
+            Assert.Equal(2f, laser.YOffset);
+            Assert.Equal(45f, laser.Horizontal);
+        }
+
+        [Fact]
+        public void CustomSensorButtonOpensTheConfigLibraryAndAPathChangeMarksTheConfiguration()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "lidar");
+            SensorHost.Register().Paths = (path, id) =>
+                path == "%lidarsensoraddons%" ? Path.Combine(root, "addons")
+                : path.EndsWith("SensorConfig.dll") ? typeof(CustomSensorGUI).Assembly.Location
+                : path == "%sensorinstanceres%" ? "res:" + id : path;
+            var set = Load("Custom");
+            var sensor = new PgCustomSensor(set);
+            var changed = new List<string>();
+            set.PropertyChangedFired += (sender, e) => changed.Add(e.PropertyName);
+
+            sensor.OpenConfigUI.PerformPress();
+
+            var gui = CustomSensorGUI.Last;
+            Assert.Equal(new[] { "res:Lidar_7", root }, gui.Loaded);
+            gui.ChangePath("new.cfg");
+            Assert.Equal(new[] { "config_changed" }, changed);
+        }
+
+        [Fact]
+        public void SensorSettingsOpenTheCompositionWindowAndOfferTheHostsSignals()
+        {
+            SensorHost.Register().SignalNames = new[] { "ts1", "ts2" };
+            var set = Load("Settings");
+            var settings = new PgSensors(set);
+            var changed = new List<string>();
+            set.PropertyChangedFired += (sender, e) => changed.Add(e.PropertyName + "=" + e.PropertyValue);
+
+            settings.OpenCompositionWindow = true;
+
+            Assert.Equal(new[] { "OpenCompositionWindow=True" }, changed);
+            var timestamp = TypeDescriptor.GetProperties(settings)["TimestampStream"];
+            Assert.Equal(new[] { "ts1", "ts2" }, timestamp.Converter.GetStandardValues().Cast<string>());
+        }
+    }
+
+    /// <summary>The configuration window of a custom sensor's config library, as PgCustomSensor looks it up.</summary>
+    public class CustomSensorGUI
+    {
+        public static CustomSensorGUI Last;
+        public string[] Loaded;
+
+        public CustomSensorGUI() { Last = this; }
+
+        public event EventHandler ConfigurationPathChangedEvent;
+
+        public string ConfigurationPath { get; private set; }
+
+        public void LoadConfiguration(string modelPath, string rootPath) { Loaded = new[] { modelPath, rootPath }; }
+
+        public void ChangePath(string path)
+        {
+            ConfigurationPath = path;
+            ConfigurationPathChangedEvent?.Invoke(this, EventArgs.Empty);
         }
     }
 }
