@@ -106,12 +106,12 @@ namespace torneTec.AttributeManagement
                     this.ChromaticAbberationEnabled = false;
                 }
 
-                // The events fire before the new index is stored, so listeners still read the
-                // previous active_li_index at that point.
-                this.FireEventsLensProfile();
-
                 // Index 0 switches the grid into manual mode through IsInManualMode.
                 AttributeAssignmentHelper.SetElementAttributeValue<Int32>(this.Parent, "active_li_index", lensInfoIndex);
+
+                // The events fire after the new index is stored, so listeners read the values of
+                // the profile just picked.
+                this.FireEventsLensProfile();
             }
         }
 

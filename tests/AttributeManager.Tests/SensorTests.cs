@@ -82,6 +82,13 @@ namespace AttributeManager.Tests
             Assert.Equal(new[] { 1, 2, 3, 4, 5 }, camera.LensConfigAdobe.radialDistortion.CoefficientList.Select(c => c.Exponent));
         }
     
+        /// <summary>The plugins folder, under a customer objects folder of the tests' own.</summary>
+        private static string PluginsFolder()
+        {
+            Environment.SetEnvironmentVariable("LIBRARY_CUSTOMER_OBJECTS", Path.Combine(Path.GetTempPath(), "sensor-tests"));
+            return Utilities.GetPluginsPath();
+        }
+
         /// <summary>The descriptor the grid's collection editor makes for a coefficient list property.</summary>
         private static ConfigurationCollectionDescriptor Descriptor(object owner, string property)
         {
@@ -130,16 +137,13 @@ namespace AttributeManager.Tests
         [Fact]
         public void PostProcessingPathUnderThePluginsFolderIsStoredWithTheMacroAndAnotherIsRefused()
         {
-            var customerObjects = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("LIBRARY_CUSTOMER_OBJECTS", customerObjects);
-            var set = Load("Cam");
-            var camera = new PgCameraSensor(set);
-            var plugins = Path.Combine(customerObjects, "plugins");
+            var plugins = PluginsFolder();
+            var camera = new PgCameraSensor(Load("Cam"));
 
             camera.PostProcessingFilePath = Path.Combine(plugins, "post", "filter.dll");
             Assert.Equal("%plugins%" + Path.DirectorySeparatorChar + Path.Combine("post", "filter.dll"), camera.PostProcessingFilePath);
 
-            camera.PostProcessingFilePath = Path.Combine(customerObjects, "other", "filter.dll");
+            camera.PostProcessingFilePath = Path.Combine(Path.GetDirectoryName(plugins), "other", "filter.dll");
             Assert.Equal("%plugins%" + Path.DirectorySeparatorChar + Path.Combine("post", "filter.dll"), camera.PostProcessingFilePath);
         }
     
@@ -202,13 +206,15 @@ namespace AttributeManager.Tests
             var grid = new XGrid();
             grid.SelectedObjects = new object[] { adobe };
             var lensInformations = grid.GetPropertyDescriptor(adobe, "LensInformations");
+            var shown = new List<string>();
+            camera.PropertyChanged += (sender, e) => shown.Add(e.PropertyName + "=" + TypeDescriptor.GetProperties(camera)[e.PropertyName].GetValue(camera));
 
             var picked = ((UITypeEditor)lensInformations.GetEditor(typeof(UITypeEditor))).EditValue(null, new PickingEditorService(2), adobe.LensInformations);
             lensInformations.SetValue(adobe, picked);
 
             Assert.Equal("FocalLength = 50; FocusDistance = 1000; ApertureValue = 2.8", picked);
             Assert.Equal(2, AttributeAssignmentHelper.GetElementAttributeValue<int>(set, "active_li_index"));
-            Assert.Equal(50f, camera.FocalLength);
+            Assert.Equal(new[] { "CropFactor=1", "FocalLength=50" }, shown);
             Assert.False(adobe.ChromaticAbberationEnabled);
         }
 
@@ -276,6 +282,59 @@ namespace AttributeManager.Tests
             Assert.Equal(new[] { "OpenCompositionWindow=True" }, changed);
             var timestamp = TypeDescriptor.GetProperties(settings)["TimestampStream"];
             Assert.Equal(new[] { "ts1", "ts2" }, timestamp.Converter.GetStandardValues().Cast<string>());
+        }
+
+        [Fact]
+        public void CustomColourModeKeepsThePatternCoefficients()
+        {
+            var set = Load("Cam");
+            var pixel = new PgCameraSensor(set).PatternPixelTL;
+            pixel.PatternRedCoeff = 0.5f;
+
+            pixel.ColorMode = CameraSensorPatternpixelMode.custom;
+
+            Assert.Equal(new[] { 0.5f, 0f, 0f }, AttributeAssignmentHelper.GetArrayAttributeValue<float>(set, "pattern_coeffs(0,1)"));
+            Assert.True(pixel.CustomColorMode);
+        }
+
+        [Fact]
+        public void PostProcessingPathKeepsAMacroPathRefusesOtherFilesAndAnEmptyPathSwitchesItOff()
+        {
+            var plugins = PluginsFolder();
+            var camera = new PgCameraSensor(Load("Cam"));
+            var macroPath = "%Plugins%" + Path.DirectorySeparatorChar + "filter.dll";
+
+            camera.PostProcessingFilePath = macroPath;
+            camera.PostProcessingEnabled = true;
+            camera.PostProcessingFilePath = Path.Combine(plugins, "readme.txt");
+            Assert.Equal(macroPath, camera.PostProcessingFilePath);
+
+            camera.PostProcessingFilePath = "";
+            Assert.Equal("", camera.PostProcessingFilePath);
+            Assert.False(camera.PostProcessingEnabled);
+        }
+
+        [Fact]
+        public void CustomSensorButtonReportsAMissingOrUnfitConfigLibrary()
+        {
+            var configDll = "missing.dll";
+            SensorHost.Register().Paths = (path, id) => path.EndsWith("SensorConfig.dll") ? configDll : path;
+            var sensor = new PgCustomSensor(Load("Custom"));
+            var messages = new List<string>();
+            Action<BaseMessage> log = m => messages.Add(m.GetType().Name + ":" + string.Join(",", m.Parameters));
+            MessageLog.Submitted += log;
+            try
+            {
+                sensor.OpenConfigUI.PerformPress();
+                configDll = typeof(ServiceProvider).Assembly.Location;
+                sensor.OpenConfigUI.PerformPress();
+            }
+            finally
+            {
+                MessageLog.Submitted -= log;
+            }
+
+            Assert.Equal(new[] { "IDS_ERR_CONFIG_DLL_DOESNOT_EXIST:missing.dll", "IDS_ERR_CONFIGDLL_INVALID_FORMAT:" + configDll }, messages);
         }
     }
 
