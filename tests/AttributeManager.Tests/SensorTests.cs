@@ -66,22 +66,6 @@ namespace AttributeManager.Tests
                 .Select(t => string.Format("{0}{1}n{2}", t.Name, t.GetAttribute("k").Value, t.GetAttribute("n").Value)).ToArray();
         }
 
-        [Fact]
-        public void OldCameraSensorComesOutWithAdobeLensModeAndPolynomials()
-        {
-            var set = Load("OldCam");
-            var camera = new PgCameraSensor(set);
-
-            Assert.Equal(LensSettingsMode.Adobe, camera.LensSettings);
-            Assert.Null(set.GetAttribute("enable_distortion"));
-            Assert.Equal(new[] { "1n1", "+0n2", "+0.1n3", "+0n4", "+0.02n5" }, Terms(LensInformation(set, 0), "polynomial"));
-            Assert.Equal(new[] { "1n1", "+0n2", "+0.3n3", "+0n4", "+0.4n5", "+0n6", "+0.5n7" }, Terms(LensInformation(set, 1), "polynomial"));
-            Assert.Equal(new[] { "1n1", "+0n2", "+0.6n3", "+0n4", "+0.7n5" }, Terms(LensInformation(set, 2), "polynomial"));
-            Assert.Equal(new[] { "1n1", "+0n2", "+0.01n3", "+0n4", "+0n5", "+0n6", "+0.03n7" }, Terms(LensInformation(set, 0), "polynomial_chrom_green"));
-            Assert.Null(LensInformation(set, 1).GetAttribute("pers_k1"));
-            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, camera.LensConfigAdobe.radialDistortion.CoefficientList.Select(c => c.Exponent));
-        }
-    
         /// <summary>The plugins folder, under a customer objects folder of the tests' own.</summary>
         private static string PluginsFolder()
         {
@@ -99,6 +83,42 @@ namespace AttributeManager.Tests
         private static int[] Exponents(ConfigurationCollectionDescriptor descriptor)
         {
             return CollectionEditor.Entries(descriptor).Select(d => ((PgPolynomialCoefficient)d.Instance).Exponent).ToArray();
+        }
+
+        /// <summary>The grid's drop-down service; it picks the entry at the given index of a lens profile list.</summary>
+        private class PickingEditorService : IWindowsFormsEditorService, IServiceProvider
+        {
+            private readonly int index;
+
+            public PickingEditorService(int index) { this.index = index; }
+
+            public object GetService(Type serviceType) => serviceType == typeof(IWindowsFormsEditorService) ? this : null;
+            public void CloseDropDown() { }
+            public DialogResult ShowDialog(Form dialog) => DialogResult.OK;
+
+            public void DropDownControl(Control control)
+            {
+                ((ListBox)control.Controls[0]).SelectedIndex = index;
+                ((LensProfileListControl)control).Pick();
+            }
+        }
+
+        // One test per job
+
+        [Fact]
+        public void OldCameraSensorComesOutWithAdobeLensModeAndPolynomials()
+        {
+            var set = Load("OldCam");
+            var camera = new PgCameraSensor(set);
+
+            Assert.Equal(LensSettingsMode.Adobe, camera.LensSettings);
+            Assert.Null(set.GetAttribute("enable_distortion"));
+            Assert.Equal(new[] { "1n1", "+0n2", "+0.1n3", "+0n4", "+0.02n5" }, Terms(LensInformation(set, 0), "polynomial"));
+            Assert.Equal(new[] { "1n1", "+0n2", "+0.3n3", "+0n4", "+0.4n5", "+0n6", "+0.5n7" }, Terms(LensInformation(set, 1), "polynomial"));
+            Assert.Equal(new[] { "1n1", "+0n2", "+0.6n3", "+0n4", "+0.7n5" }, Terms(LensInformation(set, 2), "polynomial"));
+            Assert.Equal(new[] { "1n1", "+0n2", "+0.01n3", "+0n4", "+0n5", "+0n6", "+0.03n7" }, Terms(LensInformation(set, 0), "polynomial_chrom_green"));
+            Assert.Null(LensInformation(set, 1).GetAttribute("pers_k1"));
+            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, camera.LensConfigAdobe.radialDistortion.CoefficientList.Select(c => c.Exponent));
         }
 
         [Fact]
@@ -146,55 +166,6 @@ namespace AttributeManager.Tests
             camera.PostProcessingFilePath = Path.Combine(Path.GetDirectoryName(plugins), "other", "filter.dll");
             Assert.Equal("%plugins%" + Path.DirectorySeparatorChar + Path.Combine("post", "filter.dll"), camera.PostProcessingFilePath);
         }
-    
-        // Rules the jobs rest on
-
-        [Fact]
-        public void FishEyeMigrationTakesTheLensModeFromTheChromaticSwitchAndRepairsThePolynomial()
-        {
-            var set = Load("OldFishEye");
-            var fishEye = new PgFishEyeCameraSensor(set);
-
-            Assert.Equal(LensSettingsMode.Adobe, fishEye.LensSettings);
-            Assert.Null(set.GetAttribute("enable_distortion"));
-            Assert.NotNull(set.GetAttribute("chromatic_aberration_enabled"));
-            // A power given twice adds up; a missing power is filled in with 0.
-            Assert.Equal(new[] { "1n1", "+0n2", "+0.75n3" }, Terms(LensInformation(set, 0), "polynomial"));
-        }
-
-        [Fact]
-        public void WithChromaticAberrationOnTheCoefficientEditorEditsTheChromaGreenPolynomial()
-        {
-            var set = Load("Cam");
-            var adobe = new PgCameraSensor(set).LensConfigAdobe;
-            adobe.ChromaticAbberationEnabled = true;
-            var coefficients = Descriptor(adobe.chromaticAberationGreen, "ChromaGreenCoefficientList");
-
-            coefficients.Add(new ConfigurationCollectionAddElementInfo(""));
-
-            Assert.Equal(new[] { 1, 2 }, Exponents(coefficients));
-            Assert.Same(adobe.chromaticAberationGreen.ChromaGreenCoefficientList.Last(), CollectionEditor.Entries(coefficients).Last().Instance);
-            Assert.Equal(new[] { "1n1", "+0n2" }, Terms(LensInformation(set, 0), "polynomial_chrom_green"));
-            Assert.Equal(new[] { "1n1" }, Terms(LensInformation(set, 0), "polynomial"));
-        }
-    
-        /// <summary>The grid's drop-down service; it picks the entry at the given index of a lens profile list.</summary>
-        private class PickingEditorService : IWindowsFormsEditorService, IServiceProvider
-        {
-            private readonly int index;
-
-            public PickingEditorService(int index) { this.index = index; }
-
-            public object GetService(Type serviceType) => serviceType == typeof(IWindowsFormsEditorService) ? this : null;
-            public void CloseDropDown() { }
-            public DialogResult ShowDialog(Form dialog) => DialogResult.OK;
-
-            public void DropDownControl(Control control)
-            {
-                ((ListBox)control.Controls[0]).SelectedIndex = index;
-                ((LensProfileListControl)control).Pick();
-            }
-        }
 
         [Fact]
         public void PickingALensProfileMakesItActiveAndItsDefaultChromaValuesSwitchChromaticAberrationOff()
@@ -228,23 +199,6 @@ namespace AttributeManager.Tests
             Assert.False(properties["OutputMode_Object"].IsBrowsable);
             Assert.False(properties["OutputMode_Reflectivity"].IsBrowsable);
             Assert.True(properties["OutputMode_Material"].IsBrowsable);
-        }
-
-        [Fact]
-        public void SensorRowsRefreshWhenTheHostChangesTheirAttributes()
-        {
-            SensorHost.Register();
-            var set = Load("Laser");
-            var laser = new PgLaserSensor(set);
-            var refreshed = new List<string>();
-            laser.PropertyChanged += (sender, e) => refreshed.Add(e.PropertyName);
-
-            set.GetAttribute("offset_pos").Value = new[] { 1f, 2f, 3f };
-            set.GetAttribute("horizontal_fov").Value = 45f;
-
-            Assert.Equal(new[] { "XOffset", "YOffset", "ZOffset", "Horizontal" }, refreshed);
-            Assert.Equal(2f, laser.YOffset);
-            Assert.Equal(45f, laser.Horizontal);
         }
 
         [Fact]
@@ -284,6 +238,37 @@ namespace AttributeManager.Tests
             Assert.Equal(new[] { "ts1", "ts2" }, timestamp.Converter.GetStandardValues().Cast<string>());
         }
 
+        // Rules the jobs rest on
+
+        [Fact]
+        public void FishEyeMigrationTakesTheLensModeFromTheChromaticSwitchAndRepairsThePolynomial()
+        {
+            var set = Load("OldFishEye");
+            var fishEye = new PgFishEyeCameraSensor(set);
+
+            Assert.Equal(LensSettingsMode.Adobe, fishEye.LensSettings);
+            Assert.Null(set.GetAttribute("enable_distortion"));
+            Assert.NotNull(set.GetAttribute("chromatic_aberration_enabled"));
+            // A power given twice adds up; a missing power is filled in with 0.
+            Assert.Equal(new[] { "1n1", "+0n2", "+0.75n3" }, Terms(LensInformation(set, 0), "polynomial"));
+        }
+
+        [Fact]
+        public void WithChromaticAberrationOnTheCoefficientEditorEditsTheChromaGreenPolynomial()
+        {
+            var set = Load("Cam");
+            var adobe = new PgCameraSensor(set).LensConfigAdobe;
+            adobe.ChromaticAbberationEnabled = true;
+            var coefficients = Descriptor(adobe.chromaticAberationGreen, "ChromaGreenCoefficientList");
+
+            coefficients.Add(new ConfigurationCollectionAddElementInfo(""));
+
+            Assert.Equal(new[] { 1, 2 }, Exponents(coefficients));
+            Assert.Same(adobe.chromaticAberationGreen.ChromaGreenCoefficientList.Last(), CollectionEditor.Entries(coefficients).Last().Instance);
+            Assert.Equal(new[] { "1n1", "+0n2" }, Terms(LensInformation(set, 0), "polynomial_chrom_green"));
+            Assert.Equal(new[] { "1n1" }, Terms(LensInformation(set, 0), "polynomial"));
+        }
+
         [Fact]
         public void CustomColourModeKeepsThePatternCoefficients()
         {
@@ -312,6 +297,23 @@ namespace AttributeManager.Tests
             camera.PostProcessingFilePath = "";
             Assert.Equal("", camera.PostProcessingFilePath);
             Assert.False(camera.PostProcessingEnabled);
+        }
+
+        [Fact]
+        public void SensorRowsRefreshWhenTheHostChangesTheirAttributes()
+        {
+            SensorHost.Register();
+            var set = Load("Laser");
+            var laser = new PgLaserSensor(set);
+            var refreshed = new List<string>();
+            laser.PropertyChanged += (sender, e) => refreshed.Add(e.PropertyName);
+
+            set.GetAttribute("offset_pos").Value = new[] { 1f, 2f, 3f };
+            set.GetAttribute("horizontal_fov").Value = 45f;
+
+            Assert.Equal(new[] { "XOffset", "YOffset", "ZOffset", "Horizontal" }, refreshed);
+            Assert.Equal(2f, laser.YOffset);
+            Assert.Equal(45f, laser.Horizontal);
         }
 
         [Fact]
