@@ -11,6 +11,7 @@ using torneTec.AttributeManagement;
 using torneTec.AttributeManagement.PropertyGridImplemenations;
 using torneTec.Common.MessageHandler;
 using torneTec.Common.ServiceProvider;
+using torneTec.ProjectExperimentInternalLib5;
 using torneTec.Visualization.PropertyGrid;
 using torneTec.Visualization.PropertyGrid.Dialogs;
 using Xunit;
@@ -44,9 +45,23 @@ namespace AttributeManager.Tests
             public void GetObserverNames(out string[] ret) { ret = new string[0]; }
             public void GetSubObjectStateNames(string id, out string[] ret) { ret = new string[0]; }
             public void IsAdvancedLighting(ref bool advancedLighting) { }
-            public void IsCSVLookUpTableValid(string path, ref bool valid) { }
+            public void IsCSVLookUpTableValid(string path, ref bool valid) { valid = path.EndsWith(".csv"); }
             public void AdditionalLaserOutputmodesAccesible(out bool accessible) { accessible = ExtraLaserModes; }
             public string GetAbsolutePath(string path, string id) => Paths(path, id);
+        }
+
+        /// <summary>The host's project manager, with an active experiment in the given folder.</summary>
+        private class Experiment : IDSProjectManager, IDSProject, IDSExperiment
+        {
+            public Experiment(string workingRoot)
+            {
+                WorkingRoot = workingRoot;
+                new ServiceProvider().SetService(typeof(IDSProjectManager).GUID, this);
+            }
+
+            public string WorkingRoot { get; }
+            public IDSProject GetActiveProject() => this;
+            public IDSExperiment GetActiveExperiment() => this;
         }
 
         private static AttributeSet Load(string id)
@@ -236,6 +251,23 @@ namespace AttributeManager.Tests
             Assert.Equal(new[] { "OpenCompositionWindow=True" }, changed);
             var timestamp = TypeDescriptor.GetProperties(settings)["TimestampStream"];
             Assert.Equal(new[] { "ts1", "ts2" }, timestamp.Converter.GetStandardValues().Cast<string>());
+        }
+
+        [Fact]
+        public void ValidLookUpTableIsCopiedIntoTheExperimentAndStoredWithTheMacroAndAnInvalidOneIsRefused()
+        {
+            SensorHost.Register();
+            var root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            new Experiment(root);
+            var table = Path.Combine(root, "lens.csv");
+            File.WriteAllText(table, "0;0");
+            var lut = new PgCameraSensor(Load("Cam")).LensConfigLUT;
+
+            lut.LensProfileLUT = table;
+            lut.LensProfileLUT = Path.Combine(root, "lens.txt");
+
+            Assert.Equal(@"%sensorres%\Camera\lens.csv", lut.LensProfileLUT);
+            Assert.True(File.Exists(root + @"\Resources\Sensors\Camera\lens.csv"));
         }
 
         // Rules the jobs rest on
