@@ -5,6 +5,9 @@ using torneTec.Common.Configuration;
 using torneTec.Common.ServiceProvider;
 using torneTec.Visualization.PropertyGrid;
 
+// The host's services are one process-wide table, so the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AttributeManager.Tests
 {
     /// <summary>
