@@ -283,8 +283,9 @@ namespace torneTec.AttributeManagement
                             attributes[i].SelectSingleNode("type").InnerText);
                     }
 
-                    // check whether the object type is a valid object type
-                    int objectType = Convert.ToInt32(curAttributeSet.GetAttribute("object_type").Value);
+                    // check whether the object type is a valid object type; it is written as an
+                    // attribute of DsObject
+                    int objectType = Convert.ToInt32(dsObject.Attributes.GetNamedItem("object_type").Value);
                     if (Enum.IsDefined(typeof (SceneElementType), objectType))
                     {
                         curAttributeSet.ElementType = (SceneElementType) objectType;
@@ -744,10 +745,10 @@ namespace torneTec.AttributeManagement
                     namespaceManager.AddNamespace("dsattr", "http://torneTec.de/DsAttributeSchema");
                     namespaceManager.AddNamespace("xsi", "http://www.w3.org/2001/XMLSchema-instance");
 
-                    // The match is case-sensitive on type 'DSAttribute' and profile 'DSAttr'.
-                    // Without a DsObject at this path, the file is reported as invalid and no
-                    // definitions are read.
-                    objectNavigator = nav.SelectSingleNode("//col:COLLADA/col:scene/col:extra[@type='DSAttribute']/col:technique[@profile='DSAttr']/dsattr:DsObject", namespaceManager);
+                    // The match is case-sensitive on type 'DsAttribute' and profile 'DsAttr', the
+                    // names SaveAttributesToCOLLADAFile writes. Without a DsObject at this path, the
+                    // file is reported as invalid and no definitions are read.
+                    objectNavigator = nav.SelectSingleNode("//col:COLLADA/col:scene/col:extra[@type='DsAttribute']/col:technique[@profile='DsAttr']/dsattr:DsObject", namespaceManager);
                     if (objectNavigator == null)
                     {
                         MessageManagerAdapter.Instance.Submit(new IDS_WARNING_INVALID_COLLADA_FILE(filePath));
@@ -756,9 +757,9 @@ namespace torneTec.AttributeManagement
 
                     // The definitions are looked up in the COLLADA namespace, while DsObject is
                     // looked up in the dsattr namespace.
-                    var stateDefinition = doc.SelectSingleNode("//col:COLLADA/col:scene/col:extra[@type='DSAttribute']/col:technique[@profile='DSAttr']/col:StateDefinition", namespaceManager);
-                    var lightDefinition = doc.SelectSingleNode("//col:COLLADA/col:scene/col:extra[@type='DSAttribute']/col:technique[@profile='DSAttr']/col:LightDefinition", namespaceManager);
-                    var charDefinition = doc.SelectSingleNode("//col:COLLADA/col:scene/col:extra[@type='DSAttribute']/col:technique[@profile='DSAttr']/col:CharacterDefinition", namespaceManager);
+                    var stateDefinition = doc.SelectSingleNode("//col:COLLADA/col:scene/col:extra[@type='DsAttribute']/col:technique[@profile='DsAttr']/col:StateDefinition", namespaceManager);
+                    var lightDefinition = doc.SelectSingleNode("//col:COLLADA/col:scene/col:extra[@type='DsAttribute']/col:technique[@profile='DsAttr']/col:LightDefinition", namespaceManager);
+                    var charDefinition = doc.SelectSingleNode("//col:COLLADA/col:scene/col:extra[@type='DsAttribute']/col:technique[@profile='DsAttr']/col:CharacterDefinition", namespaceManager);
                     // Reading a file always replaces the current state and light definition, even
                     // when the file holds neither.
                     stateManager.Clear();

@@ -72,10 +72,10 @@ namespace torneTec.AttributeManagement
                 return;
             }
 
-            // The element type is kept in two places, the set itself and its object_type
-            // attribute. Both are updated so that they agree after the conversion.
+            // The element type is the set's own, written as object_type of DsObject. An object_type
+            // attribute that a set may also hold is updated so that both agree.
             attribSet.ElementType = SceneElementType.MultiStateLed;
-            attribSet.GetAttribute("object_type").Value = (int)SceneElementType.MultiStateLed;
+            attribSet.GetAttribute("object_type")?.SetValueAsString(((int)SceneElementType.MultiStateLed).ToString());
             CollectionElementAttribute attrib = new CollectionElementAttribute();
             float minValue = AttributeAssignmentHelper.GetArrayAttributeElement<float>(attribSet, "range", 0);
             float maxValue = AttributeAssignmentHelper.GetArrayAttributeElement<float>(attribSet, "range", 1);

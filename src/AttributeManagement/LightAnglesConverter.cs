@@ -83,7 +83,7 @@ namespace torneTec.AttributeManagement
 
             public override void ResetValue(object component)
             {
-                ResetValue(component);
+                // Nothing to reset: CanResetValue is false.
             }
 
             public override void SetValue(object component, object value)

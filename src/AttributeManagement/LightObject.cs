@@ -90,13 +90,13 @@ namespace torneTec.AttributeManagement
                 }
             }
 
-            //check the object type
-            if (!System.Enum.IsDefined(typeof(SceneElementType), System.Convert.ToInt32(attributes.GetAttribute("object_type").Value)))
+            //check the object type, written as an attribute of the light object's element
+            if (!System.Enum.IsDefined(typeof(SceneElementType), System.Convert.ToInt32(lightObjDefinition.Attributes["object_type"].Value)))
             {
                 return;
             }
 
-            attributes.ElementType = (SceneElementType)System.Convert.ToInt32(attributes.GetAttribute("object_type").Value);
+            attributes.ElementType = (SceneElementType)System.Convert.ToInt32(lightObjDefinition.Attributes["object_type"].Value);
         }
 
         /// <summary>

@@ -120,9 +120,8 @@ namespace torneTec.AttributeManagement
             // end value is optional only input when it's available.
             if (endValString != "")
             {
-                // HasEndValue is not set here; callers must not rely on it to tell whether an end
-                // value was parsed.
                 stateEndValue = ParseValueByValueType(stateValueType, endValString);
+                hasEndValue = true;
             }
 
             XmlNodeList stateActionNodeList = GetStateActionDefinitions(stateDefinition, nsmgr);

@@ -139,7 +139,7 @@ namespace torneTec.AttributeManagement
 				// it.
 				this.Definition = stateDefinitionNode;
 
-				// Clear sets the lists to null, so they are recreated here before adding.
+				// The list is recreated here if it is missing.
 				if (subObjects == null)
 					subObjects = new List<ISubObject>();
 
@@ -164,7 +164,7 @@ namespace torneTec.AttributeManagement
 
 				this.LightDefinition = lightDefinitionNode;
 
-				// Same recreation after Clear as for the sub object list.
+				// Same recreation as for the sub object list.
 				if (this.lightObjects == null)
 					this.lightObjects = new List<ILightObject>();
 
@@ -207,7 +207,6 @@ namespace torneTec.AttributeManagement
 		/// </summary>
 		public ISubObject[] SubObjects
 		{
-			// After Clear the list is null and this throws until a new parse recreates it.
 			get { return subObjects.ToArray(); }
 		}
 
@@ -218,7 +217,7 @@ namespace torneTec.AttributeManagement
 		/// <param name="subObject">An object referencing a SubObject</param>
 		public void AddSubObject(ISubObject subObject)
 		{
-			// Null is silently ignored; after Clear this throws because the list is null.
+			// Null is silently ignored.
 			if (subObject != null)
 				subObjects.Add(subObject);
 		}
@@ -257,7 +256,6 @@ namespace torneTec.AttributeManagement
 		/// </summary>
 		public ILightObject[] LightObjects
 		{
-			// After Clear the list is null and this throws until a new parse recreates it.
 			get { return lightObjects.ToArray(); }
 		}
 
@@ -318,19 +316,16 @@ namespace torneTec.AttributeManagement
 		/// </summary>
 		public void Clear()
 		{
-			// The lists are set to null, not just emptied, so the getters, Add methods and counts
-			// throw until ParseFromXmlNode recreates them; Definition and LightDefinition are
-			// kept.
+			// The lists are emptied, so the getters, Add methods and counts go on working;
+			// Definition and LightDefinition are kept.
 			if (subObjects != null)
 			{
 				subObjects.Clear();
-				subObjects = null;
 			}
 
 			if (lightObjects != null)
 			{
 				lightObjects.Clear();
-				lightObjects = null;
 			}
 
 			hasStateDefinition = false;
@@ -339,13 +334,11 @@ namespace torneTec.AttributeManagement
 
 		public int GetSubObjectCount()
 		{
-			// Throws after Clear until a state definition is parsed again.
 			return subObjects.Count;
 		}
 
 		public int GetLightObjectCount()
 		{
-			// Throws after Clear until a light definition is parsed again.
 			return lightObjects.Count;
 		}
 
