@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using torneTec.AttributeManagement;
 using torneTec.Common.MessageHandler;
 using torneTec.Messages;
@@ -180,6 +181,66 @@ namespace AttributeManager.Tests
 
             Assert.Equal(SceneElementType.MultiStateLed, manager.GetAttributeSet("Led").ElementType);
             Assert.Equal(SceneElementType.Static, manager.GetAttributeSet("Shed").ElementType);
+        }
+
+        [Fact]
+        public void SceneLoadDropsElementsWithoutIdAndValuesThatDoNotParse()
+        {
+            TestHost.Register();
+            var manager = new MotionDeskAttributeManager();
+            string scene = TestHost.TempFile(TestHost.Scene(
+                "<dsattr:DsObject object_type=\"6\"/><dsattr:DsObject id=\"Shed\" object_type=\"6\"><dsattr:Attributes>" +
+                "<dsattr:Attribute name=\"transparency\"><dsattr:value>half</dsattr:value><dsattr:type>float</dsattr:type></dsattr:Attribute>" +
+                "<dsattr:Attribute name=\"name\"><dsattr:value>Shed</dsattr:value><dsattr:type>string</dsattr:type></dsattr:Attribute>" +
+                "</dsattr:Attributes></dsattr:DsObject>"));
+            bool saved = true;
+
+            var messages = Messages(() =>
+            {
+                manager.LoadSceneConfiguration(scene);
+                saved = manager.SaveSceneConfiguration(Path.Combine(scene + ".missing", "scene.xml"));
+            });
+
+            Assert.Equal(new[] { "Shed" }, manager.GetAttributeSetCollection.Select(s => s.Identifier));
+            Assert.Equal("Shed", manager.GetAttributeValue("Shed", "name"));
+            Assert.Equal(0F, manager.GetAttributeValue("Shed", "transparency"));
+            Assert.False(saved);
+            Assert.Equal(new[] { typeof(IDS_WARNING_ID_MISSING), typeof(IDS_ERROR_SAVING_SCENECONFIG) }, messages.Select(m => m.GetType()));
+        }
+
+        [Fact]
+        public void FragmentWithUnescapedTextOrUnknownTypeIsReported()
+        {
+            TestHost.Register();
+            var manager = new MotionDeskAttributeManager();
+            IAttributeSet unescaped = null, unknownType = null;
+
+            var messages = Messages(() =>
+            {
+                unescaped = manager.GetAttributeSetFromFragment("<DsObject id=\"a\" object_type=\"6\"><Attributes><Attribute name=\"x\"><value>a & b</value><type>string</type></Attribute></Attributes></DsObject>");
+                unknownType = manager.GetAttributeSetFromFragment("<DsObject id=\"b\" object_type=\"99\"><Attributes><Attribute name=\"x\"><value>1</value><type>int</type></Attribute></Attributes></DsObject>");
+            });
+
+            Assert.Null(unescaped);
+            Assert.Equal(1, unknownType.GetAttribute("x").Value);
+            Assert.Equal(new[] { typeof(IDS_ERROR_ESCAPE_CHARACTER), typeof(IDS_ERROR_LOADING_XML_FRAGMENT), typeof(IDS_WARNING_INVALID_OBJECTTYPE) }, messages.Select(m => m.GetType()));
+        }
+
+        [Fact]
+        public void COLLADAFileWithoutAttributesGetsThemAndASecondSaveReplacesThem()
+        {
+            var manager = TestHost.Load("core_scene.xml");
+            string path = TestHost.TempFile("<COLLADA xmlns=\"http://www.collada.org/2005/11/COLLADASchema\"><scene/></COLLADA>", ".dae");
+            IAttributeSet before = null;
+
+            var messages = Messages(() => before = manager.ReadAttributesFromCOLLADAFile(path));
+            manager.SaveAttributesToCOLLADAFile(path, manager.GetAttributeSet("House"));
+            manager.SaveAttributesToCOLLADAFile(path, manager.GetAttributeSet("Sign"));
+
+            Assert.Null(before);
+            Assert.IsType<IDS_WARNING_INVALID_COLLADA_FILE>(messages.Single());
+            Assert.Equal("Sign", manager.ReadAttributesFromCOLLADAFile(path).Identifier);
+            Assert.Single(XDocument.Load(path).Descendants(XName.Get("DsObject", "http://torneTec.de/DsAttributeSchema")));
         }
 
         [Fact]
