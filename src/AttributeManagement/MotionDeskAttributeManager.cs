@@ -1,4 +1,7 @@
 using torneTec.Common.ServiceProvider;
+using torneTec.AttributeManagement.Messages;
+using torneTec.Messages;
+using torneTec.XDeskFrameLib2;
 using torneTec.Visualization.PropertyGrid;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,13 +14,30 @@ namespace torneTec.AttributeManagement
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [ComVisible(true)]
-    public class MotionDeskAttributeManager : AttributeManager
+    public class MotionDeskAttributeManager : AttributeManager, IInteropBase
     {
 
         /// <summary>
         /// Grid wrappers keyed by object id, kept alongside the base class's attribute sets.
         /// </summary>
         private Dictionary<string, PgAttributeSet> propertyGridAttributeSets = new Dictionary<string, PgAttributeSet>();
+
+        /// <summary>
+        /// The host's start of the add-on: registers this manager as the host's IAttributeManager.
+        /// </summary>
+        public void Initialize(_Application application)
+        {
+            new ServiceProvider().SetService(typeof(IAttributeManager).GUID, this);
+            MessageManagerAdapter.Instance.Submit(new IDS_COMPONENT_INITIALIZED());
+        }
+
+        /// <summary>
+        /// Removes the registration made by Initialize.
+        /// </summary>
+        public void Uninitialize()
+        {
+            new ServiceProvider().SetService(typeof(IAttributeManager).GUID, null);
+        }
 
         public override void SetAttributeSet(string objectId, IAttributeSet attributeSet)
         {
@@ -36,17 +56,17 @@ namespace torneTec.AttributeManagement
 
             if (pgAttributeSet == null)
             {
-                ElementType type = (ElementType)(attributeSet).ElementType;
+                SceneElementType type = attributeSet.ElementType;
                 PgAttributeSet newSet;
 
                 switch (type)
                 {
-                    case ElementType.Atmospherics:
+                    case SceneElementType.Atmospherics:
                         {
                             newSet = new PGAtmosphericAttributeSet(((AttributeSet)attributeSet));
                             break;
                         }
-                    case ElementType.Movable:
+                    case SceneElementType.Movable:
                         {
                             // Grouped movable objects get their own wrapper class; "is_grouped" is
                             // read only once, when the wrapper is created.
@@ -61,7 +81,7 @@ namespace torneTec.AttributeManagement
 
                         }
                         break;
-                    case ElementType.Static:
+                    case SceneElementType.Static:
                         {
                             if (AttributeAssignmentHelper.GetBooleanValue((AttributeSet)attributeSet, "is_grouped"))
                             {
@@ -73,36 +93,79 @@ namespace torneTec.AttributeManagement
                             }
                         }
                         break;
-                    case ElementType.FreeObserver:
+                    case SceneElementType.FreeObserver:
                         {
                             newSet = new PgFreeObserver(((AttributeSet)attributeSet));
                         }
                         break;
-                    case ElementType.Observer:
+                    case SceneElementType.Observer:
                         {
                             newSet = new PgObserver(((AttributeSet)attributeSet));
                         }
                         break;
-                    case ElementType.Instrument:
+                    case SceneElementType.Instrument:
                         {
                             newSet = new PgInstrumentAttributeSet(((AttributeSet)attributeSet));
                         }
                         break; 
-                    case ElementType.View:
+                    case SceneElementType.View:
                         {
                             newSet = new PgView(((AttributeSet)attributeSet));
                         }
                         break;
-                    case ElementType.Track:
+                    case SceneElementType.Track:
                         {
                             newSet = new PgTrackAttributeSet(((AttributeSet)attributeSet));
                         }
                         break;
 
+                    case SceneElementType.SubObject:
+                        newSet = new PgSubObject((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.MultiStateLed:
+                        newSet = new PgMultiStateLedInstrument((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.MultiStatePicture:
+                        newSet = new PgMultiStatePictureInstrument((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.MultiStateText:
+                        newSet = new PgMultiStateTextInstrument((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.FrameInstrument:
+                        newSet = new PgFrameInstrument((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.CameraSensor:
+                        newSet = new PgCameraSensor((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.SensorSettings:
+                        newSet = new PropertyGridImplemenations.PgSensors((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.LaserSensor:
+                        newSet = new PgLaserSensor((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.WorldEnvironment:
+                        newSet = new PgWorldEnvironment((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.Light:
+                        newSet = new PgLightObject((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.FishEyeCameraSensor:
+                        newSet = new PgFishEyeCameraSensor((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.CustomSensor:
+                        newSet = new PgCustomSensor((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.Marker:
+                        newSet = new PgMarker((AttributeSet)attributeSet);
+                        break;
+                    case SceneElementType.Trajectory:
+                        newSet = new PgTrajectory((AttributeSet)attributeSet);
+                        break;
+
                     // Window layouts, render settings and unknown types get no wrapper, so they
                     // never appear in the grid.
-                    case ElementType.WindowLayout:
-                    case ElementType.RenderSettings:
+                    case SceneElementType.WindowLayout:
+                    case SceneElementType.RenderSettings:
                     default:
                         {
                             newSet = null;
