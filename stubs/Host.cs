@@ -1,7 +1,7 @@
 // Stand-ins for the host program's interfaces that the add-on asks the service provider for
 // (environment, project manager, library configuration, the application handed to
 // IInteropBase.Initialize) and the host's type library MDLCommonInterfaces. Written from the
-// add-on's calls; the host program (see example/) implements and registers them.
+// add-on's calls; the host program implements and registers them.
 using System;
 using System.Runtime.InteropServices;
 

@@ -2,13 +2,16 @@
 // its editors. The real work is Windows Forms' PropertyGrid; this class adds what the add-on
 // relies on: the grid calls INotifyPropertyValueChanged's context around each edit, hands
 // editors (and converters asked for sub properties) context.Instance as object[] of the selected
-// objects, shows ButtonCellConfigProvider properties as buttons, and rebuilds when a selected
-// object raises ListChanged or ObjectChanged.
+// objects, shows ButtonCellConfigProvider properties as buttons, shows enum members by their
+// LocalizableEnumDescription text, refuses values outside a property's RangeCheck, lists the items
+// of an IPropertyGridBaseList as sub entries, and redraws when a selected object raises
+// PropertyChanged, ListChanged or ObjectChanged.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Design;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -55,6 +58,10 @@ namespace torneTec.Visualization.PropertyGrid
             if (item is INotifyObjectChanged changed)
             {
                 if (on) changed.ObjectChanged += OnObjectChanged; else changed.ObjectChanged -= OnObjectChanged;
+            }
+            if (item is INotifyPropertyChanged notify)
+            {
+                if (on) notify.PropertyChanged += OnObjectChanged; else notify.PropertyChanged -= OnObjectChanged;
             }
         }
 
@@ -115,6 +122,9 @@ namespace torneTec.Visualization.PropertyGrid
         {
             if (value is ButtonCellConfigProvider)
                 return;
+            if (Attributes[typeof(RangeCheckAttribute)] is RangeCheckAttribute range && value != null && value.GetType().IsPrimitive
+                && !range.IsValid(value is float f ? double.Parse(f.ToString("R", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture) : Convert.ToDouble(value)))
+                throw new ArgumentOutOfRangeException(Name, value, string.Format(CultureInfo.CurrentCulture, "{0} lies outside {1} .. {2}.", value, range.Minimum, range.Maximum));
             var context = (component as INotifyPropertyValueChanged)?.Context;
             var data = new PropertyValueChangedData(Name);
             context?.PropertyValueChanging(data);
@@ -132,6 +142,8 @@ namespace torneTec.Visualization.PropertyGrid
 
         public override TypeConverter Converter => new SelectionConverter(inner.Converter, this);
 
+        internal object[] Owners => owners;
+
         /// <summary>The property's values across the selected objects.</summary>
         internal object[] Values() => owners.Select(o => { try { return inner.GetValue(o); } catch (Exception) { return null; } }).ToArray();
     }
@@ -141,7 +153,7 @@ namespace torneTec.Visualization.PropertyGrid
     {
         private readonly ITypeDescriptorContext inner;
 
-        public SelectionContext(ITypeDescriptorContext inner, object[] instance)
+        public SelectionContext(ITypeDescriptorContext inner, object instance)
         {
             this.inner = inner;
             Instance = instance;
@@ -175,7 +187,11 @@ namespace torneTec.Visualization.PropertyGrid
         public override bool IsDropDownResizable => inner.IsDropDownResizable;
     }
 
-    /// <summary>A property's converter; its sub properties are asked for with the values of all selected objects.</summary>
+    /// <summary>
+    /// A property's converter: enum members read and write as their description text, standard
+    /// values are asked for with the single owner as Instance, sub properties with the values of
+    /// all selected objects, and an IPropertyGridBaseList value lists its items.
+    /// </summary>
     internal class SelectionConverter : TypeConverter
     {
         private readonly TypeConverter inner;
@@ -187,13 +203,32 @@ namespace torneTec.Visualization.PropertyGrid
             this.property = property;
         }
 
+        private ITypeDescriptorContext Single(ITypeDescriptorContext context) => new SelectionContext(context, property.Owners.FirstOrDefault());
+
+        private static string EnumText(object value)
+        {
+            var field = value is Enum ? value.GetType().GetField(value.ToString()) : null;
+            return (field?.GetCustomAttributes(typeof(DescriptionAttribute), false).FirstOrDefault() as DescriptionAttribute)?.Description;
+        }
+
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) => inner.CanConvertFrom(context, sourceType);
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType) => inner.CanConvertTo(context, destinationType);
-        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value) => inner.ConvertFrom(context, culture, value);
-        public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType) => inner.ConvertTo(context, culture, value, destinationType);
-        public override bool GetStandardValuesSupported(ITypeDescriptorContext context) => inner.GetStandardValuesSupported(context);
-        public override bool GetStandardValuesExclusive(ITypeDescriptorContext context) => inner.GetStandardValuesExclusive(context);
-        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context) => inner.GetStandardValues(context);
+
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            object member = property.PropertyType.IsEnum && value is string text
+                ? Enum.GetValues(property.PropertyType).Cast<object>().FirstOrDefault(m => EnumText(m) == text) : null;
+            return member ?? inner.ConvertFrom(context, culture, value);
+        }
+
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            return (destinationType == typeof(string) ? EnumText(value) : null) ?? inner.ConvertTo(context, culture, value, destinationType);
+        }
+
+        public override bool GetStandardValuesSupported(ITypeDescriptorContext context) => inner.GetStandardValuesSupported(Single(context));
+        public override bool GetStandardValuesExclusive(ITypeDescriptorContext context) => inner.GetStandardValuesExclusive(Single(context));
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context) => inner.GetStandardValues(Single(context));
         public override bool GetCreateInstanceSupported(ITypeDescriptorContext context) => inner.GetCreateInstanceSupported(context);
         public override object CreateInstance(ITypeDescriptorContext context, IDictionary propertyValues) => inner.CreateInstance(context, propertyValues);
         public override bool IsValid(ITypeDescriptorContext context, object value) => inner.IsValid(context, value);
@@ -202,8 +237,42 @@ namespace torneTec.Visualization.PropertyGrid
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
         {
             object[] values = property.Values();
-            var properties = inner.GetProperties(new SelectionContext(context, values), value, attributes);
+            var properties = value is IPropertyGridBaseList list
+                ? new PropertyDescriptorCollection(Enumerable.Range(0, list.Count).Select(i => (PropertyDescriptor)new ListItemProperty(list.ListItemType, i)).ToArray())
+                : inner.GetProperties(new SelectionContext(context, values), value, attributes);
             return properties == null ? null : GridProperty.Wrap(properties, values);
+        }
+    }
+
+    /// <summary>Item i of an IPropertyGridBaseList, expanded with the properties of the list's ListItemType.</summary>
+    internal class ListItemProperty : PropertyDescriptor
+    {
+        private readonly Type itemType;
+        private readonly int index;
+
+        public ListItemProperty(Type itemType, int index) : base("[" + index + "]", null)
+        {
+            this.itemType = itemType;
+            this.index = index;
+        }
+
+        public override Type ComponentType => typeof(IPropertyGridBaseList);
+        public override bool IsReadOnly => true;
+        public override Type PropertyType => itemType;
+        public override bool CanResetValue(object component) => false;
+        public override object GetValue(object component) => (component as IPropertyGridBaseList)?.Item(index);
+        public override void ResetValue(object component) { }
+        public override void SetValue(object component, object value) { }
+        public override bool ShouldSerializeValue(object component) => false;
+        public override TypeConverter Converter => new ItemConverter(itemType);
+
+        private class ItemConverter : ExpandableObjectConverter
+        {
+            private readonly Type itemType;
+
+            public ItemConverter(Type itemType) { this.itemType = itemType; }
+
+            public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes) => TypeDescriptor.GetProperties(itemType, attributes);
         }
     }
 
@@ -285,7 +354,7 @@ namespace torneTec.Visualization.PropertyGrid.Dialogs
         {
             private readonly ConfigurationCollectionDescriptor descriptor;
             private readonly ListBox list = new ListBox { Dock = DockStyle.Fill, DisplayMember = "Text" };
-            private readonly System.Windows.Forms.PropertyGrid grid = new System.Windows.Forms.PropertyGrid { Dock = DockStyle.Fill };
+            private readonly XGrid grid = new XGrid { Dock = DockStyle.Fill };
             private readonly Button add = new Button { Text = "Add" }, delete = new Button { Text = "Delete" }, up = new Button { Text = "Up" }, down = new Button { Text = "Down" };
 
             public CollectionForm(ConfigurationCollectionDescriptor descriptor, object value)
@@ -330,7 +399,7 @@ namespace torneTec.Visualization.PropertyGrid.Dialogs
             private void UpdateButtons()
             {
                 var selected = Selected;
-                grid.SelectedObject = selected?.Instance;
+                grid.SelectedObjects = selected == null ? null : new[] { selected.Instance };
                 add.Enabled = descriptor.IsAddSupported();
                 delete.Enabled = selected != null && descriptor.IsDeletingSupported(selected);
                 up.Enabled = selected != null && descriptor.IsMoveUpSupported(selected);
