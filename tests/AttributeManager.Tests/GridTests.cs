@@ -8,9 +8,12 @@ using torneTec.Common.ServiceProvider;
 using torneTec.Visualization.PropertyGrid;
 using Xunit;
 
+// Scene loads share the host's process-wide services and the added-attributes log in the temp
+// folder, and Windows Forms grids are made on the test threads: tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AttributeManager.Tests
 {
-    [Collection("Grid")]
     public class GridTests
     {
         /// <summary>The host's lists of scene names that the grid's drop-downs offer.</summary>
@@ -94,6 +97,81 @@ namespace AttributeManager.Tests
             var fired = HostEvents(set, () => editedProperty.SetValue(editedOwner, newValue));
             Assert.Equal(stored, set.GetAttribute(attribute).GetValueAsString());
             Assert.Contains(fired, e => e.ObjectID == id && e.PropertyName == attribute);
+        }
+
+        [Fact]
+        public void ViewRangeItemsReadAndWriteTheirCollectionItems()
+        {
+            var (manager, grid) = Load();
+            var set = (AttributeSet)manager.GetAttributeSet("View1");
+            object view = Select(manager, grid, "View1");
+            var ranges = (List<RangeItemViewModel>)grid.GetPropertyDescriptor(view, "RangeCollection").GetValue(view);
+
+            Assert.Equal(new[] { 20f, 40f }, new[] { ranges[1].From, ranges[1].To });
+            var fired = HostEvents(set, () => ranges[1].To = 45);
+            var item = ((CollectionElementAttribute)set.GetAttribute("pseudoColorRanges")).CollectionItemList[1];
+            Assert.Equal("20 45", item.GetAttribute("range").GetValueAsString());
+            Assert.Contains(fired, e => e.PropertyName == "pseudoColorRanges");
+        }
+
+        [Fact]
+        public void PresetsAndTrackButtonsRaiseTheHostEventTheyName()
+        {
+            var (manager, grid) = Load();
+            var atmosphere = (AttributeSet)manager.GetAttributeSet("Atmo");
+            object atmo = Select(manager, grid, "Atmo");
+            var applyPreset = grid.GetPropertyDescriptor(atmo, "ApplyPreset");
+            string night = applyPreset.Converter.GetStandardValues().Cast<string>().Single(p => p == "Night");
+            var fired = HostEvents(atmosphere, () => applyPreset.SetValue(atmo, night));
+            Assert.Equal(AtmosphericMode.Night, Assert.Single(fired, e => e.PropertyName == "ApplyPreset").PropertyValue);
+
+            // The preset buttons, as PgApplyPresetSubAttributeSet offers them over the same set.
+            var buttons = new PgApplyPresetSubAttributeSet(atmosphere);
+            grid.SelectedObjects = new object[] { buttons };
+            fired = HostEvents(atmosphere, () => Press(grid, buttons, "ApplyFoggy"));
+            Assert.Equal(AtmosphericMode.Foggy, Assert.Single(fired, e => e.PropertyName == "ApplyPreset").PropertyValue);
+
+            var route = (AttributeSet)manager.GetAttributeSet("Route");
+            object track = Select(manager, grid, "Route");
+            fired = HostEvents(route, () => { Press(grid, track, "FetchSimulationData"); Press(grid, track, "ClearBuffer"); });
+            Assert.Equal(new[] { "FetchSimulationData", "ClearBuffer" }, fired.Select(e => e.PropertyName));
+        }
+
+        /// <summary>Presses the button that the grid's ButtonCell shows for a property.</summary>
+        private static void Press(XGrid grid, object selected, string name)
+        {
+            var property = grid.GetPropertyDescriptor(selected, name);
+            var cell = (System.Drawing.Design.UITypeEditor)property.GetEditor(typeof(System.Drawing.Design.UITypeEditor));
+            cell.EditValue(null, null, property.GetValue(selected));
+        }
+
+        [Fact]
+        public void GridEditCallsTheContextAroundTheSet()
+        {
+            var (manager, grid) = Load();
+            // as the host's start of the add-on registers it
+            new ServiceProvider().SetService(typeof(IAttributeManager).GUID, manager);
+            var set = (AttributeSet)manager.GetAttributeSet("Lamp");
+            var lamp = new PgMultiStateLedInstrument(set);
+            grid.SelectedObjects = new object[] { lamp };
+
+            // A changed instrument type rebuilds the grid from the manager once the last "changing"
+            // is matched by its "changed".
+            grid.GetPropertyDescriptor(lamp, "InstrumentType").SetValue(lamp, InstrumentType.Led);
+            Assert.Equal((int)InstrumentType.Led, set.GetAttribute("instrument_type").Value);
+            Assert.DoesNotContain(lamp, grid.SelectedObjects);
+        }
+
+        [Fact]
+        public void GridRefusesValuesOutsideTheRangeCheck()
+        {
+            var (manager, grid) = Load();
+            object free = Select(manager, grid, "Free");
+            var pitch = grid.GetPropertyDescriptor(free, "YOrientation");
+
+            Assert.Throws<ArgumentOutOfRangeException>(() => pitch.SetValue(free, 90.5f));
+            pitch.SetValue(free, -90f);
+            Assert.Equal("0 -90 0", manager.GetAttributeSet("Free").GetAttribute("roll_pitch_yaw_free").GetValueAsString());
         }
     }
 }

@@ -6,7 +6,6 @@ using Xunit;
 
 namespace AttributeManager.Tests
 {
-    [Collection("Grid")]
     public class ResourceTests
     {
         [Fact]
