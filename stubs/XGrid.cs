@@ -2,7 +2,8 @@
 // its editors. The real work is Windows Forms' PropertyGrid; this class adds what the add-on
 // relies on: the grid calls INotifyPropertyValueChanged's context around each edit, hands
 // editors (and converters asked for sub properties) context.Instance as object[] of the selected
-// objects, shows ButtonCellConfigProvider properties as buttons, shows enum members by their
+// objects and converters asked for standard values the single owner, shows
+// ButtonCellConfigProvider properties as buttons, shows enum members by their
 // LocalizableEnumDescription text, refuses values outside a property's RangeCheck, lists the items
 // of an IPropertyGridBaseList as sub entries, and redraws when a selected object raises
 // PropertyChanged, ListChanged or ObjectChanged.

@@ -99,6 +99,26 @@ namespace AttributeManager.Tests
             Assert.Contains(fired, e => e.ObjectID == id && e.PropertyName == attribute);
         }
 
+        [Theory]
+        [InlineData("Atmo", "fog_range", "Fog", "Range")]
+        [InlineData("View1", "view_angle", null, "ViewAngle")]
+        [InlineData("Driver", "behaviour", null, "AttachedTo")]
+        [InlineData("Tree", "scale", null, "ZScale")]
+        [InlineData("Route", "data_source", null, "MdfFile")]
+        [InlineData("Free", "roll_pitch_yaw_free", null, "YOrientation")]
+        public void HostChangeOfAnAttributeTellsTheGridWhichPropertyToRedraw(string id, string attribute, string subSet, string property)
+        {
+            var (manager, grid) = Load();
+            object wrapper = Select(manager, grid, id);
+            var owner = (INotifyPropertyChanged)(subSet == null ? wrapper : grid.GetPropertyDescriptor(wrapper, subSet).GetValue(wrapper));
+            var changed = new List<string>();
+            owner.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+            IElementAttribute stored = manager.GetAttributeSet(id).GetAttribute(attribute);
+            stored.Value = stored.Value;
+            Assert.Contains(property, changed);
+        }
+
         [Fact]
         public void ViewRangeItemsReadAndWriteTheirCollectionItems()
         {
