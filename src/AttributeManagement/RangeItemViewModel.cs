@@ -4,7 +4,8 @@ namespace torneTec.AttributeManagement
 {
     /// <summary>
     /// One pseudo-color range of a view: the "range" pair (from, to) of a collection item of
-    /// "pseudoColorRanges".
+    /// "pseudoColorRanges". The ranges follow each other without gaps, as the PseudoColorControl
+    /// shows them: a new start of a range is also the new end of the range before it.
     /// </summary>
     public class RangeItemViewModel : INotifyPropertyChanged
     {
@@ -20,7 +21,15 @@ namespace torneTec.AttributeManagement
         public float From
         {
             get { return AttributeAssignmentHelper.GetArrayAttributeElement<float>(item.Attributes, "range", 0); }
-            set { SetRange(0, value, nameof(From)); }
+            set
+            {
+                SetRange(0, value, nameof(From));
+                int position = view.RangeCollection.IndexOf(this);
+                if (position > 0)
+                {
+                    view.RangeCollection[position - 1].To = value;
+                }
+            }
         }
 
         public float To

@@ -128,9 +128,9 @@ namespace AttributeManager.Tests
             var ranges = (List<RangeItemViewModel>)grid.GetPropertyDescriptor(view, "RangeCollection").GetValue(view);
 
             Assert.Equal(new[] { 20f, 40f }, new[] { ranges[1].From, ranges[1].To });
-            var fired = HostEvents(set, () => ranges[1].To = 45);
-            var item = ((CollectionElementAttribute)set.GetAttribute("pseudoColorRanges")).CollectionItemList[1];
-            Assert.Equal("20 45", item.GetAttribute("range").GetValueAsString());
+            var fired = HostEvents(set, () => ranges[2].From = 45);
+            var items = ((CollectionElementAttribute)set.GetAttribute("pseudoColorRanges")).CollectionItemList;
+            Assert.Equal(new[] { "20 45", "45 60" }, items.Skip(1).Take(2).Select(item => item.GetAttribute("range").GetValueAsString()));
             Assert.Contains(fired, e => e.PropertyName == "pseudoColorRanges");
         }
 
