@@ -46,14 +46,14 @@ namespace torneTec.AttributeManagement
 			// An empty initial directory lets the dialog choose its own start location.
 			openDialog.InitialDirectory = this.GetInitialDirectory(inputString); 
 
-			string strReturn = null;
+			object strReturn = value;
 			openDialog.AutoUpgradeEnabled = false;
 			if (openDialog.ShowDialog() == DialogResult.OK)
 			{
 				strReturn = openDialog.FileName;
 			}
 
-			// Cancel returns null, not the original value, so cancelling clears the property.
+			// Cancel returns the original value, so cancelling leaves the property as it was.
 			return strReturn;
 		}
 
