@@ -8,10 +8,6 @@ using torneTec.Common.ServiceProvider;
 using torneTec.Visualization.PropertyGrid;
 using Xunit;
 
-// Scene loads share the host's process-wide services and the added-attributes log in the temp
-// folder, and Windows Forms grids are made on the test threads: tests run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace AttributeManager.Tests
 {
     public class GridTests
