@@ -57,7 +57,7 @@ namespace AttributeManager.Tests
             return (property, owner);
         }
 
-        /// <summary>The names of the host events that an action raises on an attribute set.</summary>
+        /// <summary>The host events that an action raises on an attribute set.</summary>
         private static List<PropertyChangedComEventArgs> HostEvents(AttributeSet set, Action action)
         {
             var fired = new List<PropertyChangedComEventArgs>();
