@@ -106,12 +106,12 @@ namespace torneTec.AttributeManagement
                     this.ChromaticAbberationEnabled = false;
                 }
 
-                // The events fire before the new index is stored, so listeners still read the
-                // previous active_li_index at that point.
-                this.FireEventsLensProfile();
-
                 // Index 0 switches the grid into manual mode through IsInManualMode.
                 AttributeAssignmentHelper.SetElementAttributeValue<Int32>(this.Parent, "active_li_index", lensInfoIndex);
+
+                // The events fire after the new index is stored, so listeners read the values of
+                // the profile just picked.
+                this.FireEventsLensProfile();
             }
         }
 
@@ -380,9 +380,10 @@ namespace torneTec.AttributeManagement
                 List<PgPolynomialCoefficient> polynomial = GetCurrentPolynomialList();
                 // The view list gets the entry before the attribute collection does. The
                 // ListChanged handler subscribed in the constructor rebuilds both lists from the
-                // attributes.
+                // attributes; the listeners of this profile are then told, as on remove.
                 polynomial.Add(coefficient);
                 this.PolynomialCoefficientCollection.AddItem(pcItem);
+                this.OnListChanged();
             }
         }
 
