@@ -9,17 +9,10 @@ using Xunit;
 
 namespace AttributeManager.Tests
 {
-    /// <summary>Mono's grid and GDI+ take one thread at a time, so these tests run alone.</summary>
-    [CollectionDefinition("Start", DisableParallelization = true)]
-    public class StartCollection
-    {
-    }
-
     /// <summary>
     /// The add-on's start as the example host does it: the host's services, Initialize, a scene,
     /// the elements shown in the registered grid.
     /// </summary>
-    [Collection("Start")]
     public class StartTests
     {
         [Fact]
