@@ -185,6 +185,7 @@ namespace AttributeManager.Tests
         [Fact]
         public void PickingALensProfileMakesItActiveAndItsDefaultChromaValuesSwitchChromaticAberrationOff()
         {
+            SensorHost.Register();
             var set = Load("OldCam");
             var camera = new PgCameraSensor(set);
             var adobe = camera.LensConfigAdobe;
@@ -288,6 +289,7 @@ namespace AttributeManager.Tests
         [Fact]
         public void WithChromaticAberrationOnTheCoefficientEditorEditsTheChromaGreenPolynomial()
         {
+            SensorHost.Register();
             var set = Load("Cam");
             var adobe = new PgCameraSensor(set).LensConfigAdobe;
             adobe.ChromaticAbberationEnabled = true;
