@@ -126,9 +126,9 @@ namespace torneTec.AttributeManagement
         public bool LoadSceneConfiguration(string xmlFilePath)
         {
             const bool loading = true;
-            // The list is cleared before parsing, so a failed load leaves the manager empty rather
-            // than holding the previous scene.
-            sceneObjectList.Clear();
+            // The collection is cleared before parsing, so a failed load leaves the manager empty
+            // rather than holding the previous scene (or a derived manager's wrappers of it).
+            ClearAttributeSetCollection();
             var attributeSets = ParseAttributeSetCollection(xmlFilePath);
             if (attributeSets == null || attributeSets.Count == 0)
             {

@@ -36,6 +36,13 @@ namespace AttributeManager.Tests
             Assert.True(reloaded.LoadSceneConfiguration(saved));
             Assert.Equal(2.5f, reloaded.GetAttributeValue("Light", "intensity"));
 
+            // A scene loaded again gets new wrappers over its new sets.
+            Assert.True(host.Manager.LoadSceneConfiguration(saved));
+            host.Manager.UpdatePropertyGrid(new[] { "Light" });
+            light = (PgLightObject)host.Grid.SelectedObjects.Single();
+            host.Grid.GetPropertyDescriptor(light, "Intensity").SetValue(light, 3f);
+            Assert.Equal(3f, host.Manager.GetAttributeValue("Light", "intensity"));
+
             ((IInteropBase)host.Manager).Uninitialize();
             Assert.Null(services.GetService(typeof(IAttributeManager).GUID));
         }
@@ -55,6 +62,21 @@ namespace AttributeManager.Tests
             host.Manager.UpdatePropertyGrid(host.Manager.GetAttributeSetCollection.Select(s => s.Identifier).ToArray());
 
             Assert.Equal(expected, host.Grid.SelectedObjects.Select(o => o.GetType()));
+        }
+
+        [Fact]
+        public void EveryWrappedElementTypeGetsItsWrapperFromItsDefaultSet()
+        {
+            var host = new Host(TestHost.DataPath("start.xml"), TextWriter.Null);
+            host.Manager.ClearAttributeSetCollection();
+            var types = Enum.GetValues(typeof(SceneElementType)).Cast<SceneElementType>().ToArray();
+            foreach (var type in types)
+                host.Manager.SetAttributeSet(type.ToString(), host.Manager.GetDefaultAttributeSet(type));
+
+            host.Manager.UpdatePropertyGrid(types.Select(t => t.ToString()).ToArray());
+
+            // All but window layout, render settings and the two lens information types.
+            Assert.Equal(types.Length - 4, host.Grid.SelectedObjects.Length);
         }
     }
 }
