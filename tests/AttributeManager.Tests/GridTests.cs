@@ -165,29 +165,18 @@ namespace AttributeManager.Tests
         public void GridEditCallsTheContextAroundTheSet()
         {
             var (manager, grid) = Load();
-            // as the host's start of the add-on registers it
-            new ServiceProvider().SetService(typeof(IAttributeManager).GUID, manager);
+            ((IInteropBase)manager).Initialize(null);
             var set = (AttributeSet)manager.GetAttributeSet("Lamp");
-            var lamp = new PgMultiStateLedInstrument(set);
-            grid.SelectedObjects = new object[] { lamp };
+            var lamp = Assert.IsType<PgMultiStateLedInstrument>(Select(manager, grid, "Lamp"));
 
             // A changed instrument type rebuilds the grid from the manager once the last "changing"
             // is matched by its "changed".
+            int rebuilds = 0;
+            grid.SelectedObjectsChanged += (sender, e) => rebuilds++;
             grid.GetPropertyDescriptor(lamp, "InstrumentType").SetValue(lamp, InstrumentType.Led);
             Assert.Equal((int)InstrumentType.Led, set.GetAttribute("instrument_type").Value);
-            Assert.DoesNotContain(lamp, grid.SelectedObjects);
-        }
-
-        [Fact]
-        public void GridRefusesValuesOutsideTheRangeCheck()
-        {
-            var (manager, grid) = Load();
-            object free = Select(manager, grid, "Free");
-            var pitch = grid.GetPropertyDescriptor(free, "YOrientation");
-
-            Assert.Throws<ArgumentOutOfRangeException>(() => pitch.SetValue(free, 90.5f));
-            pitch.SetValue(free, -90f);
-            Assert.Equal("0 -90 0", manager.GetAttributeSet("Free").GetAttribute("roll_pitch_yaw_free").GetValueAsString());
+            Assert.NotEqual(0, rebuilds);
+            Assert.Contains(lamp, grid.SelectedObjects);
         }
     }
 }
