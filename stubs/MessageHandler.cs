@@ -82,7 +82,7 @@ namespace torneTec.Common.MessageHandler.MessageWrapper
 
         public object Submit(BaseMessage message) => MessageLog.Write(message);
 
-        /// <summary>Opens a message group; its head message is written when the first message of the group is.</summary>
+        /// <summary>Opens a message group; the stand-in writes each message as it is submitted, so the group holds nothing.</summary>
         public IContext CreateLazyContext(BaseMessage message) => new GroupContext();
 
         public void Dispose() { }

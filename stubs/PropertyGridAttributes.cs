@@ -2,6 +2,7 @@
 // the attributes that the add-on puts on its grid wrappers. Written from the add-on's calls;
 // the localizable ones hand the text lookup to the framework's ResourceManager.
 using System;
+using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Reflection;
 using System.Resources;
@@ -10,14 +11,17 @@ namespace torneTec.Visualization.PropertyGrid
 {
     internal static class ResourceText
     {
+        // One manager a resource, so that its resources are read once, not once an attribute.
+        private static readonly ConcurrentDictionary<string, ResourceManager> managers = new ConcurrentDictionary<string, ResourceManager>();
+
         public static string Get(string key, string resBaseName, string assembly)
         {
-            return Get(key, new ResourceManager(resBaseName, Assembly.Load(assembly)));
+            return Get(key, managers.GetOrAdd(resBaseName + ", " + assembly, _ => new ResourceManager(resBaseName, Assembly.Load(assembly))));
         }
 
         public static string Get(string key, Type resType)
         {
-            return Get(key, new ResourceManager(resType));
+            return Get(key, managers.GetOrAdd(resType.AssemblyQualifiedName, _ => new ResourceManager(resType)));
         }
 
         private static string Get(string key, ResourceManager manager)
