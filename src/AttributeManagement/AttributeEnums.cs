@@ -87,6 +87,18 @@ namespace torneTec.AttributeManagement
         [LocalizableEnumDescription("NAME_INSTRUMENTTYPE_LED", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         Led = 3,
         LedMultiState = 4,
+
+        /// <summary>
+        /// Picture
+        /// </summary>
+        [LocalizableEnumDescription("NAME_INSTRUMENTTYPE_PICTURE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
+        Picture = 5,
+
+        /// <summary>
+        /// Text
+        /// </summary>
+        [LocalizableEnumDescription("NAME_INSTRUMENTTYPE_TEXT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
+        Text = 6,
     }
     #endregion
     #region InstrumentForm

@@ -30,6 +30,15 @@ namespace AttributeManager.Tests
             var texts = converter.GetStandardValues().Cast<object>().Select(member => converter.ConvertToString(member));
             Assert.Equal(new[] { Resources.NAME_MDFFILE_NAME, Resources.NAME_SIMULATIONBUFFER_NAME }, texts);
             Assert.Equal(TrackDataSource.SimulationBuffer, converter.ConvertFromString(Resources.NAME_SIMULATIONBUFFER_NAME));
+
+            // Picture and text instruments show their instrument type as the defaults store it.
+            foreach (var (type, text) in new[] { (SceneElementType.MultiStatePicture, Resources.NAME_INSTRUMENTTYPE_PICTURE), (SceneElementType.MultiStateText, Resources.NAME_INSTRUMENTTYPE_TEXT) })
+            {
+                manager.SetAttributeSet(type.ToString(), manager.GetDefaultAttributeSet(type));
+                object instrument = GridTests.Select(manager, grid, type.ToString());
+                PropertyDescriptor instrumentType = grid.GetPropertyDescriptor(instrument, "InstrumentType");
+                Assert.Equal(text, instrumentType.Converter.ConvertToString(instrumentType.GetValue(instrument)));
+            }
         }
 
         [Fact]
