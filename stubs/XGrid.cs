@@ -5,8 +5,8 @@
 // objects and converters asked for standard values the single owner, shows
 // ButtonCellConfigProvider properties as buttons, shows enum members by their
 // LocalizableEnumDescription text, refuses values outside a property's RangeCheck, lists the items
-// of an IPropertyGridBaseList as sub entries, and redraws when a selected object raises
-// PropertyChanged, ListChanged or ObjectChanged.
+// of an IPropertyGridBaseList as sub entries, keeps a category apart from a property of the same
+// text, and redraws when a selected object raises PropertyChanged, ListChanged or ObjectChanged.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -106,11 +106,27 @@ namespace torneTec.Visualization.PropertyGrid
             this.owners = owners;
         }
 
+        /// <summary>
+        /// The properties as the grid shows them. Mono's PropertyGrid takes a row whose label
+        /// equals a category's text for that category, so such a category text gets trailing
+        /// spaces until it differs from every property's label.
+        /// </summary>
         public static PropertyDescriptorCollection Wrap(PropertyDescriptorCollection properties, object[] owners)
         {
-            return new PropertyDescriptorCollection(properties.Cast<PropertyDescriptor>().Select(p => (PropertyDescriptor)new GridProperty(p, owners)).ToArray());
+            var wrapped = properties.Cast<PropertyDescriptor>().Select(p => new GridProperty(p, owners)).ToArray();
+            var labels = new HashSet<string>(wrapped.Select(p => p.DisplayName));
+            foreach (var property in wrapped)
+            {
+                property.category = property.inner.Category;
+                while (labels.Contains(property.category))
+                    property.category += " ";
+            }
+            return new PropertyDescriptorCollection(wrapped);
         }
 
+        private string category;
+
+        public override string Category => category;
         public override Type ComponentType => inner.ComponentType;
         public override bool IsReadOnly => inner.IsReadOnly && !typeof(ButtonCellConfigProvider).IsAssignableFrom(PropertyType);
         public override Type PropertyType => inner.PropertyType;

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using MDLCommonInterfaces;
+using System.Windows.Forms;
 using torneTec.AttributeManagement;
+using torneTec.AttributeManagement.Properties;
 using torneTec.Common.ServiceProvider;
 using torneTec.Visualization.PropertyGrid;
 using Xunit;
@@ -159,6 +161,27 @@ namespace AttributeManager.Tests
             var property = grid.GetPropertyDescriptor(selected, name);
             var cell = (System.Drawing.Design.UITypeEditor)property.GetEditor(typeof(System.Drawing.Design.UITypeEditor));
             cell.EditValue(null, null, property.GetValue(selected));
+        }
+
+        [Fact]
+        public void CategoryNamedLikeAPropertyKeepsItsOwnRows()
+        {
+            var (manager, grid) = Load();
+            manager.SetAttributeSet("Cam", manager.GetDefaultAttributeSet(SceneElementType.CameraSensor));
+            using var form = new Form();
+            form.Controls.Add(grid);
+            form.Show();
+            Select(manager, grid, "Cam");
+
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null)
+                root = root.Parent;
+            var categories = root.GridItems.Cast<GridItem>().Where(item => item.GridItemType == GridItemType.Category).ToDictionary(item => item.Label.TrimEnd());
+            Assert.Contains(Resources.CATEGORY_SENSOR_POSTPROCESSING, categories.Keys);
+            var position = categories[Resources.CATEGORY_SENSOR_POSITION].GridItems.Cast<GridItem>().Select(item => item.Label);
+            Assert.Contains(Resources.NAME_SENSOR_XOFFSET, position);
+            var sensorPosition = categories.Values.SelectMany(c => c.GridItems.Cast<GridItem>()).Single(item => item.Label == Resources.NAME_SENSOR_POSITION);
+            Assert.Empty(sensorPosition.GridItems);
         }
 
         [Fact]
