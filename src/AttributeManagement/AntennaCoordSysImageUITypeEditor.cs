@@ -28,9 +28,8 @@ namespace torneTec.AttributeManagement
 			{
 				ImageViewerControl ctl = new ImageViewerControl(Properties.Resources.AntennaCoordinateSystem);
 				edSvc.DropDownControl(ctl);
-				// The value is replaced with the viewer control itself, so the property ends up
-				// holding the control, not its earlier value.
-				value = ctl;
+				// The viewer only displays an image, so the property keeps its earlier value.
+				ctl.Dispose();
 			}
 
 			return value;
