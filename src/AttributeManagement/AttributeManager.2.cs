@@ -339,6 +339,7 @@ namespace torneTec.AttributeManagement
         public ICollectionAttribute AddCollectionAttribute()
         {
             CollectionElementAttribute attr = new CollectionElementAttribute();
+            attr.Name = string.Empty;
 
             this.AddAttribute(attr);
 
@@ -801,24 +802,24 @@ namespace torneTec.AttributeManagement
 
         public ICollectionItem? GetItem(object itemIndex)
         {
-            int index = -1;
+            long index = -1;
 
-            // Only a boxed Int32 is treated as a position. Any other object, including a long, is
-            // matched against item names with CompareTo.
-            if (index.GetType() == itemIndex.GetType())
+            // A boxed 16-, 32- or 64-bit integer is treated as a position. A string is matched
+            // against item names with CompareTo.
+            if (itemIndex is short || itemIndex is int || itemIndex is long)
             {
-                index = Convert.ToInt32(itemIndex);
+                index = Convert.ToInt64(itemIndex);
                 // An out-of-range position returns null instead of throwing.
                 if ((index >= 0) && (index < this.CollectionItemList.Count))
                 {
-                    return this.CollectionItemList[index];
+                    return this.CollectionItemList[(int)index];
                 }
             }
             else
             {
                 foreach (CollectionItem item in CollectionItemList)
                 {
-                    if (item.Name.CompareTo(itemIndex) == 0)
+                    if (itemIndex is string && item.Name.CompareTo(itemIndex) == 0)
                     {
                         return item;
                     }
@@ -963,7 +964,7 @@ namespace torneTec.AttributeManagement
 
         public override string GetValueAsString()
         {
-            return this.Value.ToString();
+            return this.Value?.ToString() ?? string.Empty;
         }
 
         /// <summary>

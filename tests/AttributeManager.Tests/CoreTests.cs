@@ -260,6 +260,20 @@ namespace AttributeManager.Tests
         }
 
         [Fact]
+        public void CollectionAttributeAddedByAClientTakesUnnamedItemsAndPositionsOfAnyIntegerWidth()
+        {
+            var set = TestHost.Load("core_scene.xml").GetAttributeSet("House");
+            var added = set.AddCollectionAttribute();
+            var item = added.CreateItem();
+            added.AddItem(item);
+
+            Assert.Same(item, added.GetItem((short)0));
+            Assert.Same(item, added.GetItem(0L));
+            Assert.Null(added.GetItem(0.0));
+            Assert.Contains("<dsattr:CollectionAttribute name=\"\"", set.GetAsXmlFragment());
+        }
+
+        [Fact]
         public void LightAngleResetLeavesTheAngle()
         {
             TestHost.Register();
