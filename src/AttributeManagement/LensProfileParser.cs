@@ -2,6 +2,7 @@ using torneTec.AttributeManagement.Messages;
 using torneTec.Messages;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -263,7 +264,11 @@ namespace torneTec.AttributeManagement
 
 			try
 			{
-				fisheye = description.SelectSingleNode(".stCamera:FisheyeModel/rdf:Description", nsManager);
+				fisheye = description.SelectSingleNode("./stCamera:FisheyeModel/rdf:Description", nsManager);
+				if (fisheye == null)
+				{
+					fisheye = description.SelectSingleNode("./stCamera:FisheyeModel", nsManager);
+				}
 			}
 			catch (XPathException)
 			{
@@ -323,12 +328,12 @@ namespace torneTec.AttributeManagement
 				double cropFactorNumber = 1;
 				double resolutionX = 0;
 				double resolutionY = 0;
-				double.TryParse(focalLength, out focalLengthNumber);
+				double.TryParse(focalLength, NumberStyles.Float, CultureInfo.InvariantCulture, out focalLengthNumber);
 				// A non-numeric crop factor makes TryParse set 0, which divides the sensor size by
 				// zero and yields infinity, so the result becomes 0.
-				double.TryParse(cropFactor, out cropFactorNumber);
-				double.TryParse(compressionUnit, out resolutionX);
-				double.TryParse(compressionUnitY, out resolutionY);
+				double.TryParse(cropFactor, NumberStyles.Float, CultureInfo.InvariantCulture, out cropFactorNumber);
+				double.TryParse(compressionUnit, NumberStyles.Float, CultureInfo.InvariantCulture, out resolutionX);
+				double.TryParse(compressionUnitY, NumberStyles.Float, CultureInfo.InvariantCulture, out resolutionY);
 
 				// The inner Max keeps the divisor at least 1, so a profile without XResolution and
 				// YResolution does not divide by zero.
@@ -357,7 +362,7 @@ namespace torneTec.AttributeManagement
 					$"RadialDistortParam{i + 1}", "rdf:Description");
 				float value = 0.0f;
 
-				if (float.TryParse(readparameterValue, out value))
+				if (float.TryParse(readparameterValue, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
 				{
 					// Only odd exponents are used: parameter 1 maps to exponent 3 and parameter 2
 					// to exponent 5. Fisheye profiles read two terms, perspective profiles three,
@@ -405,7 +410,7 @@ namespace torneTec.AttributeManagement
 						$"RadialDistortParam{i + 1}");
 					float value = 0.0f;
 
-					if (float.TryParse(readparameterValue, out value))
+					if (float.TryParse(readparameterValue, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
 					{
 						int tagIndex = (i * 2 + 3);
 						AssignParameterToCollection(fisheyeAttributes, "polynomial_chrom_green", $"{i + 1}", tagIndex, value);
@@ -547,10 +552,10 @@ namespace torneTec.AttributeManagement
 				double resolutionX = 0;
 				double resolutionY = 0;
 
-				double.TryParse(focalLength, out focalLengthNumber);
-				double.TryParse(cropFactor, out cropFactorNumber);
-				double.TryParse(compressionUnit, out resolutionX);
-				double.TryParse(compressionUnitY, out resolutionY);
+				double.TryParse(focalLength, NumberStyles.Float, CultureInfo.InvariantCulture, out focalLengthNumber);
+				double.TryParse(cropFactor, NumberStyles.Float, CultureInfo.InvariantCulture, out cropFactorNumber);
+				double.TryParse(compressionUnit, NumberStyles.Float, CultureInfo.InvariantCulture, out resolutionX);
+				double.TryParse(compressionUnitY, NumberStyles.Float, CultureInfo.InvariantCulture, out resolutionY);
 
 				double maxResolution = Math.Max(Math.Max(resolutionY, 1), resolutionX);
 
@@ -574,7 +579,7 @@ namespace torneTec.AttributeManagement
 					$"RadialDistortParam{i + 1}", "rdf:Description");
 				float value = 0.0f;
 
-				if (float.TryParse(readparameterValue, out value))
+				if (float.TryParse(readparameterValue, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
 				{
 					int tagIndex = (i * 2 + 3);
 					AssignParameterToCollection(perspectiveAttributes, "polynomial", $"{i + 1}", tagIndex, value);
@@ -601,7 +606,7 @@ namespace torneTec.AttributeManagement
 						$"RadialDistortParam{i + 1}");
 					float value = 0.0f;
 
-					if (float.TryParse(readparameterValue, out value))
+					if (float.TryParse(readparameterValue, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
 					{
 						int tagIndex = (i * 2 + 3);
 						AssignParameterToCollection(perspectiveAttributes, 
@@ -767,18 +772,18 @@ namespace torneTec.AttributeManagement
 			{
 				XPathNodeIterator iterator = navigator.SelectDescendants(XPathNodeType.Element, false);
 
-				// Count is fixed up front, and Current is checked before MoveNext, so the first
-				// check sees the iterator's start position and the last element is never examined.
+				// Count is fixed up front, and MoveNext is called before each check, so every
+				// descendant is examined and the start node itself is not.
 				// The match is on a substring, so "Description" also matches names that merely
 				// contain it.
 				for (int i = 0; i < iterator.Count; i++)
 				{
+					iterator.MoveNext();
 					if (iterator.Current.LocalName.Contains(searchString))
 					{
 						foundNavigator = iterator.Current;
 						break;
 					}
-					iterator.MoveNext();
 				}
 			}
 			return foundNavigator;
