@@ -356,7 +356,7 @@ namespace torneTec.AttributeManagement
         /// <param name="defaultLensInformationAttributeSet">The AttributeSet from the LensInformation, that is used to update. </param>
         internal void AddMissingAttributesForNOTManuelLensInformationCollection(List<ICollectionItem> lensInformationList, AttributeSet defaultLensInformationAttributeSet)
         {
-            if (lensInformationList.Count > 1)
+            if (lensInformationList.Count > 0)
             {
                 for (int i = 0; i < lensInformationList.Count; i++)
                 {

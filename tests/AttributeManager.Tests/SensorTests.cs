@@ -274,6 +274,29 @@ namespace AttributeManager.Tests
         // Rules the jobs rest on
 
         [Fact]
+        public void OldCameraSensorWithASingleLensInformationGetsItsPolynomial()
+        {
+            TestHost.Register();
+            SensorHost.Register();
+            var manager = new MotionDeskAttributeManager();
+            // An old model file whose camera has one lens information item, read as the host reads it.
+            var set = (AttributeSet)manager.ReadAttributesFromCOLLADAFile(TestHost.TempFile(
+                "<COLLADA xmlns=\"http://www.collada.org/2005/11/COLLADASchema\"><scene><extra type=\"DsAttribute\"><technique profile=\"DsAttr\">"
+                + "<dsattr:DsObject id=\"One\" object_type=\"15\" xmlns:dsattr=\"http://torneTec.de/DsAttributeSchema\"><dsattr:Attributes>"
+                + "<dsattr:Attribute name=\"enable_distortion\"><dsattr:value>1</dsattr:value><dsattr:type>bool</dsattr:type></dsattr:Attribute>"
+                + "<dsattr:Attribute name=\"lens_mode\"><dsattr:value>0</dsattr:value><dsattr:type>int</dsattr:type></dsattr:Attribute>"
+                + "<dsattr:CollectionAttribute name=\"lens_informations\"><dsattr:Attributes>"
+                + "<dsattr:Attribute name=\"pers_k1\"><dsattr:value>0.3</dsattr:value><dsattr:type>float</dsattr:type></dsattr:Attribute>"
+                + "<dsattr:Attribute name=\"pers_k2\"><dsattr:value>0.4</dsattr:value><dsattr:type>float</dsattr:type></dsattr:Attribute>"
+                + "<dsattr:Attribute name=\"pers_k3\"><dsattr:value>0</dsattr:value><dsattr:type>float</dsattr:type></dsattr:Attribute>"
+                + "</dsattr:Attributes></dsattr:CollectionAttribute></dsattr:Attributes></dsattr:DsObject></technique></extra></scene></COLLADA>", ".dae"));
+
+            manager.SetAttributeSet("One", set);
+
+            Assert.Equal(new[] { "1n1", "+0n2", "+0.3n3", "+0n4", "+0.4n5" }, Terms(LensInformation(set, 0), "polynomial"));
+        }
+
+        [Fact]
         public void FishEyeMigrationTakesTheLensModeFromTheChromaticSwitchAndRepairsThePolynomial()
         {
             var set = Load("OldFishEye");
