@@ -171,7 +171,7 @@ namespace torneTec.AttributeManagement
             try
             {
                 // marks the configuration as changed
-                AttributeAssignmentHelper.SetElementAttributeValue<int>(Parent, "config_changed", 0);
+                AttributeAssignmentHelper.SetElementAttributeValue<int>(Parent, "config_changed", 1);
             }
             catch
             {

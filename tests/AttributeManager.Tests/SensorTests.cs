@@ -236,6 +236,7 @@ namespace AttributeManager.Tests
             Assert.Equal(new[] { "res:Lidar_7", root }, gui.Loaded);
             gui.ChangePath("new.cfg");
             Assert.Equal(new[] { "config_changed" }, changed);
+            Assert.Equal(1, AttributeAssignmentHelper.GetElementAttributeValue<int>(set, "config_changed"));
         }
 
         [Fact]
