@@ -84,7 +84,7 @@ namespace torneTec.AttributeManagement
             set
             {
                 // This writes "instrument_color", whose change notice below is raised as
-                // "InstrumentColor" rather than "Color".
+                // "Color".
                 AttributeAssignmentHelper.SetColor(Parent, "instrument_color", value);
             }
         }
@@ -190,7 +190,7 @@ namespace torneTec.AttributeManagement
                     break;
 
                 case "instrument_color":
-                    FirePropertyChanged("InstrumentColor");
+                    FirePropertyChanged("Color");
                     break;
 
                 // The background colour is shown or hidden by the enabled flag, so it is refreshed
