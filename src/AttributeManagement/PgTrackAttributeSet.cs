@@ -310,9 +310,10 @@ namespace torneTec.AttributeManagement
                     this.FirePropertyChanged(nameof(AutoUpdate));
                     break;
                 case "buffer_empty":
-                    // Only the Save row is refreshed here; ClearBuffer depends on the same flag
-                    // but gets no notification.
+                    // The Save and ClearBuffer rows both depend on this flag and are refreshed
+                    // here.
                     this.FirePropertyChanged(nameof(Save));
+                    this.FirePropertyChanged(nameof(ClearBuffer));
                     break;
             }
         }
