@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 namespace torneTec.AttributeManagement
@@ -34,9 +35,9 @@ namespace torneTec.AttributeManagement
             if (value_type == "float")
             {
                 TypeConverter converter = TypeDescriptor.GetConverter(typeof(float));
-                // The converter parses using the current culture, so the decimal separator follows
-                // the culture in effect.
-                stateValue = (float)converter.ConvertFrom(value);
+                // The converter parses using the invariant culture, so the decimal separator does
+                // not depend on the machine settings.
+                stateValue = (float)converter.ConvertFrom(null, CultureInfo.InvariantCulture, value);
             }
             else if (value_type == "int")
             {

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 
 
 namespace torneTec.AttributeManagement
@@ -71,12 +72,12 @@ namespace torneTec.AttributeManagement
 
 			try
 			{
-				// Conversion uses the converter's current culture, so decimal separators in float
-				// values depend on the machine settings.
+				// Conversion uses the invariant culture, so decimal separators in float
+				// values do not depend on the machine settings.
 				TypeConverter converter = TypeDescriptor.GetConverter(typeof(T));
 				// On failure Value keeps its earlier content and only the false return reports the
 				// problem.
-				Value = (T)converter.ConvertFrom(valString);
+				Value = (T)converter.ConvertFrom(null, CultureInfo.InvariantCulture, valString);
 				bRet = true;
 			}
 			catch (TypeInitializationException)
@@ -124,7 +125,7 @@ namespace torneTec.AttributeManagement
 				int i = 0;
 				foreach (string strVal in arrStrVal)
 				{
-					arrVal[i] = (T)converter.ConvertFrom(strVal);
+					arrVal[i] = (T)converter.ConvertFrom(null, CultureInfo.InvariantCulture, strVal);
 					i++;
 				}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -271,6 +272,26 @@ namespace AttributeManager.Tests
             Assert.Same(item, added.GetItem(0L));
             Assert.Null(added.GetItem(0.0));
             Assert.Contains("<dsattr:CollectionAttribute name=\"\"", set.GetAsXmlFragment());
+        }
+
+        [Fact]
+        public void StateParametersReadTheirDecimalPointUnderAnyCulture()
+        {
+            TestHost.Register();
+            var manager = new MotionDeskAttributeManager();
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                manager.ParseStateDefinitionFromFragment(Fragment);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            var door = manager.GetStateManager().SubObjects.Single();
+            Assert.Equal(0.5F, door.Evaluators.Single().Params[0].Value);
         }
 
         [Fact]
