@@ -295,7 +295,7 @@ namespace torneTec.AttributeManagement
                         MessageManagerAdapter.Instance.Submit(new IDS_WARNING_INVALID_OBJECTTYPE());
                     }
 
-                    // parse scene wide state definition file (ID-501 and ID-507)
+                    // parse scene wide state definition file
                     var stateDefinition = doc.SelectSingleNode("/technique/StateDefinition");
                     var lightDefinition = doc.SelectSingleNode("/technique/LightDefinition");
                     // parse character definition
