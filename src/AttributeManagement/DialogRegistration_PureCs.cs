@@ -69,7 +69,7 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets or sets the LED form.
         /// </summary>
-        [LocalizableCategory("CATEGORY_LED", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 11)]
+        [LocalizableCategory("CATEGORY_LED", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderLed)]
         [LocalizableDisplayName("NAME_INSTRUMENT_FORM", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_INSTRUMENT_FORM", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(19)]
@@ -124,7 +124,7 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets the LED instrument states.
         /// </summary>
-        [LocalizableCategory("CATEGORY_MULTISTATE_LED", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 10)]
+        [LocalizableCategory("CATEGORY_MULTISTATE_LED", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderStates)]
         [LocalizableDisplayName("NAME_STATES", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_STATES", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [Editor(typeof(CollectionEditor), typeof(UITypeEditor))]
@@ -529,7 +529,7 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets or sets the picture style.
         /// </summary>
-        [LocalizableCategory("CATEGORY_PICTURE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 11)]
+        [LocalizableCategory("CATEGORY_PICTURE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderPicture)]
         [LocalizableDisplayName("NAME_ATTRIBUTESET_PICTURESTYLE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_ATTRIBUTESET_PICTURESTYLE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(10)]
@@ -553,7 +553,7 @@ namespace torneTec.AttributeManagement
         /// Gets or sets the picture alignment
         /// Picture can only be aligned if style is set to original.
         /// </summary>
-        [LocalizableCategory("CATEGORY_PICTURE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 11)]
+        [LocalizableCategory("CATEGORY_PICTURE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderPicture)]
         [LocalizableDisplayName("NAME_ATTRIBUTESET_PICTUREALIGNMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_ATTRIBUTESET_PICTUREALIGNMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [DependencyInvokeBinding("PictureStyle", PictureStyle.PICTURE_STYLE_ORIGINAL)]
@@ -594,7 +594,7 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets the picture states.
         /// </summary>
-        [LocalizableCategory("CATEGORY_PICTURE_STATES", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 10)]
+        [LocalizableCategory("CATEGORY_PICTURE_STATES", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderStates)]
         [LocalizableDisplayName("NAME_STATES", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_STATES", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(5)]
@@ -936,7 +936,7 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets or sets the text alignment.
         /// </summary>
-        [LocalizableCategory("CATEGORY_TEXT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 11)]
+        [LocalizableCategory("CATEGORY_TEXT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderText)]
         [LocalizableDisplayName("NAME_ATTRIBUTESET_TEXTALIGNMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_ATTRIBUTESET_TEXTALIGNMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(17)]
@@ -976,7 +976,7 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets or sets the text font
         /// </summary>
-        [LocalizableCategory("CATEGORY_TEXT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 11)]
+        [LocalizableCategory("CATEGORY_TEXT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderText)]
         [LocalizableDisplayName("NAME_ATTRIBUTESET_TEXTFONT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_ATTRIBUTESET_TEXTFONT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(16)]

@@ -31,7 +31,7 @@ namespace torneTec.AttributeManagement
         /// <value>
         ///   <c>true</c> if this instance is vertical; otherwise, <c>false</c>.
         /// </value>
-        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 100)]
+        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderInstrument)]
         [LocalizableDisplayName("NAME_INSTRUMENT_ISVERTICAL", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_INSTRUMENT_ISVERTICAL", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(20)]

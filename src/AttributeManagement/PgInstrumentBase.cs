@@ -85,7 +85,7 @@ namespace torneTec.AttributeManagement
         /// <value>
         /// The name.
         /// </value>
-        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 100)]
+        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderInstrument)]
         [LocalizableDisplayName("NAME_INSTRUMENT_NAME", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_INSTRUMENT_NAME", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(50)]
@@ -109,7 +109,7 @@ namespace torneTec.AttributeManagement
         /// <value>
         /// The type of the instrument.
         /// </value>
-        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 100)]
+        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderInstrument)]
         [LocalizableDisplayName("NAME_INSTRUMENT_TYPE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_INSTRUMENT_TYPE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(40)]
@@ -145,7 +145,7 @@ namespace torneTec.AttributeManagement
         /// <value>
         ///   <c>true</c> if visible; otherwise, <c>false</c>.
         /// </value>
-        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 100)]
+        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderInstrument)]
         [LocalizableDisplayName("NAME_INSTRUMENT_VISIBLE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_INSTRUMENT_VISIBLE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(31)]
@@ -169,7 +169,7 @@ namespace torneTec.AttributeManagement
         /// <value>
         /// The name of the signal.
         /// </value>
-        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 100)]
+        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderInstrument)]
         [LocalizableDisplayName("NAME_INSTRUMENT_SIGNALNAME", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_INSTRUMENT_SIGNALNAME", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(30)]
@@ -194,7 +194,7 @@ namespace torneTec.AttributeManagement
         /// <value>
         /// The unit.
         /// </value>
-        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 100)]
+        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderInstrument)]
         [LocalizableDisplayName("NAME_INSTRUMENT_UNIT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_INSTRUMENT_UNIT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(29)]
@@ -213,7 +213,7 @@ namespace torneTec.AttributeManagement
         /// <value>
         /// The attached to.
         /// </value>
-        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 100)]
+        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderInstrument)]
         [LocalizableDisplayName("NAME_INSTRUMENT_ATTACHEDTO", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_INSTRUMENT_ATTACHEDTO", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(28)]
@@ -238,7 +238,7 @@ namespace torneTec.AttributeManagement
         /// <value>
         /// The observer.
         /// </value>
-        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 100)]
+        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderInstrument)]
         [LocalizableDisplayName("NAME_INSTRUMENT_OBSERVER", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_INSTRUMENT_OBSERVER", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(27)]
@@ -264,7 +264,7 @@ namespace torneTec.AttributeManagement
         /// <value>
         /// The instrument positioning.
         /// </value>
-        [LocalizableCategory("CATEGORY_POSITION", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 90)]
+        [LocalizableCategory("CATEGORY_POSITION", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderPosition)]
         [Expanded]
         [ExpandableStyle(ExpandableStyle.Always)]
         [HelpID(260047030)]

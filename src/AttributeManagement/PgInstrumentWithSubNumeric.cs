@@ -79,7 +79,7 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Gets an instances of the contained <c>PgSubNumericAttributeSet</c>-derived class
         /// </summary>        
-        [LocalizableCategory("CATEGORY_NUMERIC", properties.nameSpace, properties.assembly, 80)] 
+        [LocalizableCategory("CATEGORY_NUMERIC", properties.nameSpace, properties.assembly, Constants.CategorySortOrderNumeric)] 
         [LocalizableDisplayName("NAME_INSTRUMENT_NUMERIC", properties.nameSpace, properties.assembly)]
         [LocalizableDescription("DESC_INSTRUMENT_NUMERIC", properties.nameSpace, properties.assembly)]
         [HelpID((uint)properties.PropertyID.DESC_INSTRUMENT_NUMERIC)]

@@ -17,7 +17,7 @@ namespace torneTec.AttributeManagement
             scaleSubAttributeSet = new PgScaleSubAttributeSet(parent, this);
         }
 
-        [torneTec.Visualization.PropertyGrid.LocalizableCategory("CATEGORY_SCALE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 60)]
+        [torneTec.Visualization.PropertyGrid.LocalizableCategory("CATEGORY_SCALE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderScale)]
         [torneTec.Visualization.PropertyGrid.LocalizableDisplayName("NAME_INSTRUMENT_SCALE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [torneTec.Visualization.PropertyGrid.LocalizableDescription("DESC_INSTRUMENT_SCALE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [torneTec.Visualization.HelpID(260046909)]

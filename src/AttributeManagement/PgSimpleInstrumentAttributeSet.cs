@@ -39,7 +39,7 @@ namespace torneTec.AttributeManagement
         /// <value>
         /// The size of the font.
         /// </value>
-        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 100)]
+        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderInstrument)]
         [LocalizableDisplayName("NAME_INSTRUMENT_FONTSIZE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_INSTRUMENT_FONTSIZE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(23)]
@@ -69,7 +69,7 @@ namespace torneTec.AttributeManagement
         /// <value>
         /// The foreground color.
         /// </value>
-        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 100)]
+        [LocalizableCategory("CATEGORY_INSTRUMENT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderInstrument)]
         [LocalizableDisplayName("NAME_INSTRUMENT_COLOR", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_INSTRUMENT_COLOR", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SortOrder(25)]
@@ -95,7 +95,7 @@ namespace torneTec.AttributeManagement
         /// <value>
         /// The range sub attribute set.
         /// </value>
-        [LocalizableCategory("CATEGORY_RANGE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 70)]
+        [LocalizableCategory("CATEGORY_RANGE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", Constants.CategorySortOrderRange)]
         [LocalizableDisplayName("NAME_INSTRUMENT_RANGE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_INSTRUMENT_RANGE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [HelpID(260046906)]
