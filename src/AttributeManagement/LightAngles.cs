@@ -22,7 +22,7 @@ namespace torneTec.AttributeManagement
         }
 
         [torneTec.Visualization.HelpID("AttributeManager.076e6b82.ad18.4186.bf2c.374a0b287303")]
-        [LocalizableCategory("CATEGORY_LIGHTOBJECT_GEOMETRY", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 2)]
+        [LocalizableCategory("CATEGORY_LIGHTOBJECT_GEOMETRY", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", CAT_LIGHT_GEOMETRY)]
         [LocalizableDisplayName("NAME_LIGHTOBJECT_INNERANGLE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_LIGHTOBJECT_INNERANGLE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SpinButtonIncrement(0, 10, 1, 90)]
@@ -39,7 +39,7 @@ namespace torneTec.AttributeManagement
         }
 
         [torneTec.Visualization.HelpID("AttributeManager.51479c7f.ca0d.4bb5.956a.73006676245f")]
-        [LocalizableCategory("CATEGORY_LIGHTOBJECT_GEOMETRY", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 2)]
+        [LocalizableCategory("CATEGORY_LIGHTOBJECT_GEOMETRY", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", CAT_LIGHT_GEOMETRY)]
         [LocalizableDisplayName("NAME_LIGHTOBJECT_OUTERANGLE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_LIGHTOBJECT_OUTERANGLE", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SpinButtonIncrement(0, 10, 1, 90)]

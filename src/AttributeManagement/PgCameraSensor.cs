@@ -10,7 +10,7 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// A value that specifies the horizontal field of view in degrees.
         /// </summary>
-        [LocalizableCategory("CATEGORY_FOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 15)]
+        [LocalizableCategory("CATEGORY_FOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", CATEGORY_FOV)]
         [LocalizableDisplayName("NAME_SENSOR_HFOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_SENSOR_HFOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SpinButtonIncrement(0, 10, 1, 180)]
@@ -28,7 +28,7 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// A value that specifies the vertical field of view in degrees.
         /// </summary>
-        [LocalizableCategory("CATEGORY_FOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 15)]
+        [LocalizableCategory("CATEGORY_FOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", CATEGORY_FOV)]
         [LocalizableDisplayName("NAME_SENSOR_VFOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_SENSOR_VFOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [SpinButtonIncrement(0, 10, 1, 180)]
@@ -56,7 +56,7 @@ namespace torneTec.AttributeManagement
         /// </summary>
         [LocalizableDisplayName("NAME_SHOW_DEBUGOUTPUT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_SHOW_DEBUGOUTPUT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
-        [LocalizableCategory("CATEGORY_SENSOR_REPRESENTATION", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 7)]
+        [LocalizableCategory("CATEGORY_SENSOR_REPRESENTATION", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", CATEGORY_SENSOR_REPRESENTATION)]
         [DependencyBinding("176CB6E2-8E08-4FDB-B93B-FA3C1F003DB4", true)]
         [SortOrder(20)]
         [torneTec.Visualization.HelpID((int)HelpIDSensor.SHOW_DEBUGOUTPUT)]

@@ -31,7 +31,7 @@ namespace torneTec.AttributeManagement
 		/// Bindable property - Specifies the horizontal field of view in degrees.
 		/// </summary>
 		[DependencyInvokeBinding("IsInManualMode", true)]
-		[LocalizableCategory("CATEGORY_FOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 15)]
+		[LocalizableCategory("CATEGORY_FOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", CATEGORY_FOV)]
 		[LocalizableDisplayName("NAME_SENSOR_HFOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
 		[LocalizableDescription("DESC_SENSOR_HFOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
 		[SpinButtonIncrement(0, 10, 100, 360)]
@@ -115,7 +115,7 @@ namespace torneTec.AttributeManagement
 		/// </summary>
 		[LocalizableDisplayName("NAME_FRUSTRUM_DIAMETER", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
 		[LocalizableDescription("DESC_FRUSTRUM_DIAMETER", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
-		[LocalizableCategory("CATEGORY_FRUSTRUM", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 3)]
+		[LocalizableCategory("CATEGORY_FRUSTRUM", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", CATEGORY_FRUSTUM)]
 		[SpinButtonIncrement(0, 100, 1, 100)]
 		[RangeCheck(1, 100, true, true)]
 		[SortOrder(8)]

@@ -139,11 +139,9 @@ namespace torneTec.AttributeManagement
         }
 
         /// <summary>
-        /// This property uses the FOV category with a literal category value instead of the laser
-        /// sensor constant. The value is stored under "max_range" and must lie between 0.01 and
-        /// 10000.
+        /// The value is stored under "max_range" and must lie between 0.01 and 10000.
         /// </summary>
-        [LocalizableCategory("CATEGORY_FOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 55)]
+        [LocalizableCategory("CATEGORY_FOV", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", CATEGORY_FOV)]
         [LocalizableDisplayName("NAME_SENSOR_FARPOINT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [LocalizableDescription("DESC_SENSOR_FARPOINT", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
         [RangeCheck(0.01, 10000, true, true)]

@@ -11,7 +11,7 @@ namespace torneTec.AttributeManagement.PropertyGridImplemenations
 	internal class PgSensors : PgAttributeSet
 	{
 		/// <summary>
-		/// Same value as the order argument on the category attribute of Name.
+		/// The order argument of the sensors category.
 		/// </summary>
 		private const int CATEGORY_SENSORS = 30;
 
@@ -20,7 +20,7 @@ namespace torneTec.AttributeManagement.PropertyGridImplemenations
 		{
 		}
 
-		[LocalizableCategory("CATEGORY_SENSORS", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", 30)]
+		[LocalizableCategory("CATEGORY_SENSORS", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager", CATEGORY_SENSORS)]
 		[LocalizableDisplayName("NAME_SENSORS_NAME", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
 		[LocalizableDescription("DESC_SENSORS_NAME", "torneTec.AttributeManagement.Properties.Resources", "AttributeManager")]
 		[SortOrder(60)]
