@@ -47,11 +47,8 @@ namespace torneTec.AttributeManagement
             {
             case SceneElementType.Instrument:
             case SceneElementType.MultiStateLed:
-            // These case labels are enum arithmetic, so they stand for the two values that come
-            // right after MultiStateLed. Renumbering the enum changes which element types get
-            // migrated here.
-            case SceneElementType.MultiStateLed + 1:
-            case SceneElementType.MultiStateLed + 2:
+            case SceneElementType.MultiStatePicture:
+            case SceneElementType.MultiStateText:
                 MigrateBackground(ref attribSet);
                 MigratePositionMode(ref attribSet);
                 break;

@@ -102,10 +102,10 @@ namespace torneTec.AttributeManagement
             get
             {                
                 bool isNumeric = false;
-                // An instrument counts as numeric when its "instrument_type" is 0 or when a
+                // An instrument counts as numeric when its "instrument_type" is Numeric or when a
                 // sub-numeric display is enabled (any non-zero "subnumeric_enable"). Either
                 // condition alone is enough.
-                if (AttributeAssignmentHelper.GetElementAttributeValue<int>(Parent, "instrument_type") == 0 ||
+                if (AttributeAssignmentHelper.GetElementAttributeValue<int>(Parent, "instrument_type") == (int)InstrumentType.Numeric ||
                     AttributeAssignmentHelper.GetElementAttributeValue<int>(Parent, "subnumeric_enable") != 0)
                 {
                     isNumeric = true;
