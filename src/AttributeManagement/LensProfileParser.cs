@@ -316,8 +316,8 @@ namespace torneTec.AttributeManagement
 			// if focal length values are given, write them in the Attribute set
 			if (!String.IsNullOrEmpty(readFocalLengthX) && !String.IsNullOrEmpty(readFocalLengthY))
 			{
-				fisheyeAttributes.GetAttribute("focal_length_x").SetValueAsString(readFocalLengthX.ToString());
-				fisheyeAttributes.GetAttribute("focal_length_y").SetValueAsString(readFocalLengthY.ToString());
+				fisheyeAttributes.GetAttribute("focal_length_x").SetValueAsString(readFocalLengthX);
+				fisheyeAttributes.GetAttribute("focal_length_y").SetValueAsString(readFocalLengthY);
 			}
 			else if (!String.IsNullOrEmpty(focalLength))
 			{

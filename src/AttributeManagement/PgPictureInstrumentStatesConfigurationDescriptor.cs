@@ -179,7 +179,7 @@ namespace torneTec.AttributeManagement
             {
                 return null;
             }
-            PgDefaultPictureState state = list[0] as PgDefaultPictureState;
+            PgDefaultPictureState state = list[0];
             if (state == null)
             {
                 return null;

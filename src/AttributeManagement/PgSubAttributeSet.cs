@@ -32,7 +32,7 @@ namespace torneTec.AttributeManagement
 
         internal AttributeSet Parent
         {
-            get { return (AttributeSet)m_Parent; }
+            get { return m_Parent; }
         }
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;

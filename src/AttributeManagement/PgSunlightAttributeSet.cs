@@ -37,7 +37,7 @@ namespace torneTec.AttributeManagement
       }
       set
       {
-        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "sunlight_intensity", (float)value);
+        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "sunlight_intensity", value);
       }
     }
 
@@ -79,7 +79,7 @@ namespace torneTec.AttributeManagement
       }
       set
       {
-        AttributeAssignmentHelper.SetArrayAttributeElement<float>(this.Parent, "sunlight_direction", 0, (float)value);
+        AttributeAssignmentHelper.SetArrayAttributeElement<float>(this.Parent, "sunlight_direction", 0, value);
       }
     }
 

@@ -34,7 +34,7 @@ namespace torneTec.AttributeManagement
       }
       set
       {
-        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "toe_strength", (float)value);
+        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "toe_strength", value);
       }
 
     }
@@ -50,7 +50,7 @@ namespace torneTec.AttributeManagement
       }
       set
       {
-        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "toe_length", (float)value);
+        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "toe_length", value);
       }
     }
 
@@ -65,7 +65,7 @@ namespace torneTec.AttributeManagement
       }
       set
       {
-        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "shoulder_strength", (float)value);
+        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "shoulder_strength", value);
       }
     }
 
@@ -81,7 +81,7 @@ namespace torneTec.AttributeManagement
       }
       set
       {
-        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "shoulder_length", (float)value);
+        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "shoulder_length", value);
       }
     }
 
@@ -97,7 +97,7 @@ namespace torneTec.AttributeManagement
       }
       set
       {
-        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "shoulder_angle", (float)value);
+        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "shoulder_angle", value);
       }
     }
 
@@ -116,7 +116,7 @@ namespace torneTec.AttributeManagement
       }
       set
       {
-        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "gamma", (float)value);
+        AttributeAssignmentHelper.SetElementAttributeValue<float>(this.Parent, "gamma", value);
       }
     }
   }
