@@ -125,7 +125,6 @@ namespace torneTec.AttributeManagement
         /// </returns>
         public bool LoadSceneConfiguration(string xmlFilePath)
         {
-            const bool loading = true;
             // The collection is cleared before parsing, so a failed load leaves the manager empty
             // rather than holding the previous scene (or a derived manager's wrappers of it).
             ClearAttributeSetCollection();
@@ -155,7 +154,7 @@ namespace torneTec.AttributeManagement
             }
 
             attributeSets.Clear();
-            return loading;
+            return true;
         }
 
         /// <summary>

@@ -509,9 +509,7 @@ namespace torneTec.AttributeManagement
         {
             // The picture instrument uses its own numeric sub set in place of the plain numeric
             // one.
-            PgPictureNumericAttributeSet numeric = new PgPictureNumericAttributeSet(this.Parent, this);
-
-            return numeric;
+            return new PgPictureNumericAttributeSet(this.Parent, this);
         } 
 
         /// <summary>

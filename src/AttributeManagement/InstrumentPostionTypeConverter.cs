@@ -24,8 +24,7 @@ namespace torneTec.AttributeManagement
             // Every property is wrapped, in the same order. If the value is not a positioning
             // object, the wrappers get no extra limits.
             InstrumentPostionPropertyDescriptor[] filteredPros = prolist.OfType<PropertyDescriptor>().Select(p => new InstrumentPostionPropertyDescriptor(p, value as PgInstrumentPositioning)).ToArray();
-            PropertyDescriptor[] myPropertyDescriptors = filteredPros;
-            return new PropertyDescriptorCollection(myPropertyDescriptors);
+            return new PropertyDescriptorCollection(filteredPros);
             }
 
         /// <summary>

@@ -18,8 +18,6 @@ namespace torneTec.AttributeManagement
         /// <returns>Returns a collection of standard values for the data type that this type converter is designed for when provided with a format context.</returns>
         public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            List<string> collection = new List<string>();
-
             // Only camera sensor wrappers carry a lens configuration, so any other selected object
             // falls back to the list from the base converter.
             PgCameraSensorCommon instance = context.Instance as PgCameraSensorCommon;

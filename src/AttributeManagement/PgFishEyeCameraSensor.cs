@@ -177,7 +177,6 @@ namespace torneTec.AttributeManagement
 		{
 			// Only forwards to the base handler; no fish-eye specific property reacts to changes
 			// here.
-			string propertyName = eventArgs.PropertyName;
 			// Call the base CameraSensor handle method
 			base.AttributeSet_SceneObjectChangedFired(sender, eventArgs);
 		}

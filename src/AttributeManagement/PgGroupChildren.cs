@@ -81,9 +81,7 @@ namespace torneTec.AttributeManagement
         /// </summary>
         internal int GetIndex(IChildElement item)
         {
-            int index = -1;
-            index = childElements.IndexOf(item);
-            return index;
+            return childElements.IndexOf(item);
         }
 
         #endregion

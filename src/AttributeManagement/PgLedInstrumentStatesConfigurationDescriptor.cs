@@ -152,7 +152,6 @@ namespace torneTec.AttributeManagement
         /// <param name="descriptor">Current descriptor object</param>
         public override void Delete(ConfigurationDescriptor descriptor)
         {
-            PgMultiStateLedInstrument controller = Instrument;
             if (Instrument != null)
             {
                 // The state is removed from the instrument before the base delete runs.

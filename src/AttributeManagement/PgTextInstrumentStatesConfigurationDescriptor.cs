@@ -133,7 +133,6 @@ namespace torneTec.AttributeManagement
 
 		public override void Add(ConfigurationCollectionAddElementInfo infoText)
 		{
-			PgMultiStateTextInstrument instrument = Instrument;
 			if (Instrument != null)
 			{
 				Instrument.AddState();
@@ -142,7 +141,6 @@ namespace torneTec.AttributeManagement
 		
 		public override void Delete(ConfigurationDescriptor descriptor)
 		{
-			PgMultiStateTextInstrument instrument = Instrument;
 			if (Instrument != null)
 			{
 				Instrument.RemoveState(descriptor.Instance as PgDefaultTextState);

@@ -90,8 +90,7 @@ namespace torneTec.AttributeManagement
 		{
 			// Returns every child node, including comments and whitespace, so each one is later
 			// parsed as a sub object or light object.
-			XmlNodeList childNodes = stateDefinition.ChildNodes;
-			return childNodes;
+			return stateDefinition.ChildNodes;
 		}
 
 
