@@ -589,21 +589,21 @@ namespace torneTec.AttributeManagement
         {
             try
             {
-                AttributeSet path3Attriutes = attributes as AttributeSet;
-                if (!string.IsNullOrEmpty(objectId) && path3Attriutes != null)
+                AttributeSet attributeSet = attributes as AttributeSet;
+                if (!string.IsNullOrEmpty(objectId) && attributeSet != null)
                 {
                     // The set's own id is forced to match the key, so the id inside the set and
                     // the dictionary key never differ.
-                    path3Attriutes.SetID(objectId);
+                    attributeSet.SetID(objectId);
                     if (sceneObjectList.Count > 0 && sceneObjectList.Contains(objectId))
                     {
                         // Assigning through the indexer keeps the entry's original position in the
                         // ordered list.
-                        sceneObjectList[objectId] = path3Attriutes;
+                        sceneObjectList[objectId] = attributeSet;
                     }
                     else
                     {
-                        sceneObjectList.Add(objectId, path3Attriutes);
+                        sceneObjectList.Add(objectId, attributeSet);
                     }
                 }
             }

@@ -402,13 +402,13 @@ namespace torneTec.AttributeManagement
                 return;
             }
 
-            PgDefaultLedState text = this.stateCollectionItems.ElementAt(fromIndex);
+            PgDefaultLedState state = this.stateCollectionItems.ElementAt(fromIndex);
             // The state is removed first, so the list shrinks by one before the insert. For
             // example, with a Count of 4, moving 1 to 2 removes index 1, leaving 3 items, and then
             // inserts at 2, which places it after the former index 2. This gives the intended swap
             // for adjacent moves.
-            this.RemoveState(text);
-            this.InsertState(toIndex, text);
+            this.RemoveState(state);
+            this.InsertState(toIndex, state);
 
             // RemoveState and InsertState each notify as well, so listeners see several
             // ListChanged events for one move.

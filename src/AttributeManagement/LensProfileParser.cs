@@ -97,14 +97,14 @@ namespace torneTec.AttributeManagement
 		/// </summary>
 		/// <param name="xmlAttributeName">Name of the attribute to read from the XML</param>
 		/// <param name="attributeName">Name of the attribute to assign the value to</param>
-		/// <param name="perspective">Reference to the XML node to read from</param>
+		/// <param name="sourceNode">Reference to the XML node to read from</param>
 		/// <param name="nsManager">Namespace manager for XML parsing</param>
 		/// <param name="attributeSet">Target attribute set</param>
 		/// <param name="possibleTagName">Optional tag name to check if attribute read from it</param>
-		private static void ReadAndAssignParameter(string xmlAttributeName, string attributeName, XPathNavigator perspective,
+		private static void ReadAndAssignParameter(string xmlAttributeName, string attributeName, XPathNavigator sourceNode,
 				XmlNamespaceManager nsManager, AttributeSet attributeSet, string possibleTagName = "")
 		{
-			string readValue = ReadXmlValue(perspective, nsManager, xmlAttributeName, possibleTagName);
+			string readValue = ReadXmlValue(sourceNode, nsManager, xmlAttributeName, possibleTagName);
 			if (!String.IsNullOrEmpty(readValue))
 			{
 				attributeSet.GetAttribute(attributeName).SetValueAsString(readValue);
@@ -321,8 +321,8 @@ namespace torneTec.AttributeManagement
 			}
 			else if (!String.IsNullOrEmpty(focalLength))
 			{
-				string compressionUnit = ReadXmlValue(description, nsManager, "XResolution");
-				string compressionUnitY = ReadXmlValue(description, nsManager, "YResolution");
+				string xResolutionText = ReadXmlValue(description, nsManager, "XResolution");
+				string yResolutionText = ReadXmlValue(description, nsManager, "YResolution");
 
 				double focalLengthNumber = 0;
 				double cropFactorNumber = 1;
@@ -332,8 +332,8 @@ namespace torneTec.AttributeManagement
 				// A non-numeric crop factor makes TryParse set 0, which divides the sensor size by
 				// zero and yields infinity, so the result becomes 0.
 				double.TryParse(cropFactor, NumberStyles.Float, CultureInfo.InvariantCulture, out cropFactorNumber);
-				double.TryParse(compressionUnit, NumberStyles.Float, CultureInfo.InvariantCulture, out resolutionX);
-				double.TryParse(compressionUnitY, NumberStyles.Float, CultureInfo.InvariantCulture, out resolutionY);
+				double.TryParse(xResolutionText, NumberStyles.Float, CultureInfo.InvariantCulture, out resolutionX);
+				double.TryParse(yResolutionText, NumberStyles.Float, CultureInfo.InvariantCulture, out resolutionY);
 
 				// The inner Max keeps the divisor at least 1, so a profile without XResolution and
 				// YResolution does not divide by zero.
@@ -345,8 +345,8 @@ namespace torneTec.AttributeManagement
 				// 7211.1 * 24 / 43.27 = 3999.8, divided by 6000 = 0.667, a focal length as a
 				// fraction of the longer side.
 				double resolutionSquareRoot = Math.Sqrt(Math.Pow(resolutionX, 2) + Math.Pow(resolutionY, 2));
-				double calculationDenominator = (resolutionSquareRoot * focalLengthNumber) / sensorSize;
-				double calculatedFocalLength = calculationDenominator / maxResolution;
+				double focalLengthInPixels = (resolutionSquareRoot * focalLengthNumber) / sensorSize;
+				double calculatedFocalLength = focalLengthInPixels / maxResolution;
 
 				fisheyeAttributes.GetAttribute("focal_length_x").SetValueAsString(calculatedFocalLength.ToString());
 				fisheyeAttributes.GetAttribute("focal_length_y").SetValueAsString(calculatedFocalLength.ToString());
@@ -544,8 +544,8 @@ namespace torneTec.AttributeManagement
 			}
 			else if (!String.IsNullOrEmpty(focalLength))
 			{
-				string compressionUnit = ReadXmlValue(description, nsManager, "XResolution");
-				string compressionUnitY = ReadXmlValue(description, nsManager, "YResolution");
+				string xResolutionText = ReadXmlValue(description, nsManager, "XResolution");
+				string yResolutionText = ReadXmlValue(description, nsManager, "YResolution");
 
 				double focalLengthNumber = 0;
 				double cropFactorNumber = 1;
@@ -554,16 +554,16 @@ namespace torneTec.AttributeManagement
 
 				double.TryParse(focalLength, NumberStyles.Float, CultureInfo.InvariantCulture, out focalLengthNumber);
 				double.TryParse(cropFactor, NumberStyles.Float, CultureInfo.InvariantCulture, out cropFactorNumber);
-				double.TryParse(compressionUnit, NumberStyles.Float, CultureInfo.InvariantCulture, out resolutionX);
-				double.TryParse(compressionUnitY, NumberStyles.Float, CultureInfo.InvariantCulture, out resolutionY);
+				double.TryParse(xResolutionText, NumberStyles.Float, CultureInfo.InvariantCulture, out resolutionX);
+				double.TryParse(yResolutionText, NumberStyles.Float, CultureInfo.InvariantCulture, out resolutionY);
 
 				double maxResolution = Math.Max(Math.Max(resolutionY, 1), resolutionX);
 
 				// 36 and 24 stand for the sensor size of a 35 mm film
 				double sensorSize = Math.Sqrt((Math.Pow(36, 2)) + (Math.Pow(24, 2))) / cropFactorNumber;
 				double resolutionSquareRoot = Math.Sqrt(Math.Pow(resolutionX, 2) + Math.Pow(resolutionY, 2));
-				double calculationDenominator = (resolutionSquareRoot * focalLengthNumber) / sensorSize;
-				double calculatedFocalLength = calculationDenominator / maxResolution;
+				double focalLengthInPixels = (resolutionSquareRoot * focalLengthNumber) / sensorSize;
+				double calculatedFocalLength = focalLengthInPixels / maxResolution;
 
 				perspectiveAttributes.GetAttribute("focal_length_x").SetValueAsString(calculatedFocalLength.ToString());
 				perspectiveAttributes.GetAttribute("focal_length_y").SetValueAsString(calculatedFocalLength.ToString());

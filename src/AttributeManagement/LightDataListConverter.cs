@@ -21,7 +21,7 @@ namespace torneTec.AttributeManagement
         public override System.ComponentModel.TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             ServiceProvider serviceProvider = new ServiceProvider();
-            IPropertyGridInfoProvider pgFrameInstrumentInfoProvider = serviceProvider.GetService(typeof(IPropertyGridInfoProvider).GUID) as IPropertyGridInfoProvider;
+            IPropertyGridInfoProvider propertyGridInfoProvider = serviceProvider.GetService(typeof(IPropertyGridInfoProvider).GUID) as IPropertyGridInfoProvider;
             // Placeholder only; the provider's out parameter replaces it. If the instance is not a
             // light object, this single null entry is what the list shows.
             string[] signalNames = new string[1];
@@ -32,11 +32,11 @@ namespace torneTec.AttributeManagement
                 // signal data.
                 if (LightSourceType.LightSourceType_None != instance.SourceType && LightSourceType.LightSourceType_Laser == instance.SourceType)
                 {
-                    pgFrameInstrumentInfoProvider.GetDataStreamNames(out signalNames);
+                    propertyGridInfoProvider.GetDataStreamNames(out signalNames);
                 }
                 else
                 {
-                    pgFrameInstrumentInfoProvider.GetSignalDataNames(out signalNames);
+                    propertyGridInfoProvider.GetSignalDataNames(out signalNames);
                 }                
             }
 

@@ -46,11 +46,11 @@ namespace torneTec.AttributeManagement
 
             // If the "name" attribute appears more than once, the last occurrence wins. If it is
             // missing, the previous name is kept.
-            for (int lightObjectIndex = 0; lightObjectIndex < lightObjDefinition.Attributes.Count; lightObjectIndex++)
+            for (int xmlAttributeIndex = 0; xmlAttributeIndex < lightObjDefinition.Attributes.Count; xmlAttributeIndex++)
             {
-                if (lightObjDefinition.Attributes[lightObjectIndex].Name == "name")
+                if (lightObjDefinition.Attributes[xmlAttributeIndex].Name == "name")
                 {
-                    lightObjectName = lightObjDefinition.Attributes[lightObjectIndex].InnerText;
+                    lightObjectName = lightObjDefinition.Attributes[xmlAttributeIndex].InnerText;
                 }
             }
 

@@ -316,22 +316,22 @@ namespace torneTec.AttributeManagement
             {
                 foreach(ICollectionItem iCollectionItem in polynomialCollection.CollectionItems)
                 {
-                    CollectionItem C1 = iCollectionItem as CollectionItem;
+                    CollectionItem coefficientItem = iCollectionItem as CollectionItem;
 
                     this.radialDistortion.CoefficientList.Add(
-                        new PgPolynomialCoefficient(C1, this));
+                        new PgPolynomialCoefficient(coefficientItem, this));
                 }
             }
 
-            CollectionElementAttribute polynomialColllection1 =
+            CollectionElementAttribute chromaGreenCollection =
                                                                 item.Attributes.GetAttribute("polynomial_chrom_green") as CollectionElementAttribute;
-            if(polynomialColllection1 != null)
+            if(chromaGreenCollection != null)
             {
-                foreach(ICollectionItem pcc1 in polynomialColllection1.CollectionItems)
+                foreach(ICollectionItem chromaItem in chromaGreenCollection.CollectionItems)
                 {
-                    CollectionItem pc1 = pcc1 as CollectionItem;
+                    CollectionItem chromaCoefficientItem = chromaItem as CollectionItem;
                     this.chromaticAberationGreen.ChromaGreenCoefficientList.Add(
-                        new PgPolynomialCoefficient(pc1, this));
+                        new PgPolynomialCoefficient(chromaCoefficientItem, this));
                 }
             }
         }

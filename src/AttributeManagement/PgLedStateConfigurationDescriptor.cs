@@ -30,13 +30,13 @@ namespace torneTec.AttributeManagement
         /// <param name="e"><c>PaintValueEventArgs</c> object holding data to use in painting</param>
         public override void PaintValue(PaintValueEventArgs e)
         {
-            PgDefaultLedState descriptor = Instance as PgDefaultLedState;
-            if (descriptor == null)
+            PgDefaultLedState ledState = Instance as PgDefaultLedState;
+            if (ledState == null)
             {
                 return;
             }
             // The grid's swatch area shows the LED in the state's colour.
-            LedRenderer.Draw(e.Graphics, e.Bounds, descriptor.LedColor);
+            LedRenderer.Draw(e.Graphics, e.Bounds, ledState.LedColor);
 
         }
 

@@ -173,10 +173,10 @@ namespace torneTec.AttributeManagement
                 // Transparency is stored as a fraction and shown as a percentage, so a stored 0.35
                 // appears as 35. The range check of 0 to 100 applies to the displayed value, which
                 // means 0 to 1 in storage.
-                float tmp = AttributeAssignmentHelper.GetElementAttributeValue<float>(Parent, AttributeConstants.Transparency);
+                float transparency = AttributeAssignmentHelper.GetElementAttributeValue<float>(Parent, AttributeConstants.Transparency);
                 // The float multiplication can show small rounding noise, for example 0.07 × 100;
                 // the integer percent format hides it on screen.
-                return tmp*100;
+                return transparency*100;
             }
             set
             {

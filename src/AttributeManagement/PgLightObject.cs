@@ -43,11 +43,11 @@ namespace torneTec.AttributeManagement
             // The advanced-lighting flag is fetched from the info provider once, here. Later
             // changes to that setting do not reach this page until a new instance is built.
             ServiceProvider p = new ServiceProvider();
-            IPropertyGridInfoProvider pp = p.GetService(typeof(IPropertyGridInfoProvider).GUID) as IPropertyGridInfoProvider;
+            IPropertyGridInfoProvider infoProvider = p.GetService(typeof(IPropertyGridInfoProvider).GUID) as IPropertyGridInfoProvider;
             // The flag is set to false first so that it has a defined value before it is passed by
             // reference.
             bAdvLighting = false;
-            pp.IsAdvancedLighting(ref bAdvLighting);
+            infoProvider.IsAdvancedLighting(ref bAdvLighting);
         }
 
         #endregion

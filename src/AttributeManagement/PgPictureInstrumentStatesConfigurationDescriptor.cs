@@ -78,16 +78,16 @@ namespace torneTec.AttributeManagement
             {
                 return false;
             }
-            PgDefaultPictureState numericItem = descriptor.Instance as PgDefaultPictureState;
-            if (numericItem == null)
+            PgDefaultPictureState pictureState = descriptor.Instance as PgDefaultPictureState;
+            if (pictureState == null)
             {
                 return false;
             }
             // Index 0 is held fixed: it can never move down, and it is never offered a move up.
-            int index = numericItem.ParentInstrument.InstrumentStates.IndexOf(numericItem);
+            int index = pictureState.ParentInstrument.InstrumentStates.IndexOf(pictureState);
             // Moving down needs an item that is neither first nor last; with three states only
             // index 1 qualifies.
-            return !(index == numericItem.ParentInstrument.InstrumentStates.Count - 1 || index == 0);            
+            return !(index == pictureState.ParentInstrument.InstrumentStates.Count - 1 || index == 0);            
         }
 
         /// <summary>
@@ -100,12 +100,12 @@ namespace torneTec.AttributeManagement
             {
                 return false;
             }
-            PgDefaultPictureState numericItem = descriptor.Instance as PgDefaultPictureState;
-            if (numericItem == null)
+            PgDefaultPictureState pictureState = descriptor.Instance as PgDefaultPictureState;
+            if (pictureState == null)
             {
                 return false;
             }
-            int index = numericItem.ParentInstrument.InstrumentStates.IndexOf(numericItem);
+            int index = pictureState.ParentInstrument.InstrumentStates.IndexOf(pictureState);
             // Index 1 cannot move up, because that would swap it with the fixed first state; so
             // only indices 2 and later qualify.
             return index > 1;

@@ -467,14 +467,14 @@ namespace torneTec.AttributeManagement
           // need to get the scale of all coordinates and scale them with the same factor
           // this is necessary since otherwise the assigning of one property will use its old values
           // for the other scaling properties
-          var testValues = AttributeAssignmentHelper.GetArrayAttributeValue<float>(Parent, "scale");
+          var storedScale = AttributeAssignmentHelper.GetArrayAttributeValue<float>(Parent, "scale");
           // In uniform mode the ratio of new to stored X scale is applied to Y and Z as well, so
           // the axis proportions are kept. Example: stored scale {2, 1, 4} and entering 300 %
           // gives X = 3, factor = 3 / 2 = 1.5, and the result {3, 1.5, 6}.
-          float factor = (value / 100.0f) / testValues[0];
+          float factor = (value / 100.0f) / storedScale[0];
           // All three components are written in one array assignment, so the scene never holds a
           // scale where only X has changed.
-          AttributeAssignmentHelper.SetArrayAttributeValue<float>(Parent, "scale", new float[] { value / 100.0f, testValues[1] * factor, testValues[2] * factor });
+          AttributeAssignmentHelper.SetArrayAttributeValue<float>(Parent, "scale", new float[] { value / 100.0f, storedScale[1] * factor, storedScale[2] * factor });
           // Y and Z are changed here without going through their own setters, so the grid is told
           // to reread them explicitly.
           FirePropertyChanged("YScale");
@@ -516,11 +516,11 @@ namespace torneTec.AttributeManagement
       {
         if (UniformScale)
         {
-          var testValues = AttributeAssignmentHelper.GetArrayAttributeValue<float>(Parent, "scale");
+          var storedScale = AttributeAssignmentHelper.GetArrayAttributeValue<float>(Parent, "scale");
           // This uses the same proportional rule as XScale, with Y as the reference axis. Example:
           // stored {2, 1, 4} and entering 200 % gives factor = 2 / 1 = 2 and the result {4, 2, 8}.
-          float factor = (value / 100.0f) / testValues[1];
-          AttributeAssignmentHelper.SetArrayAttributeValue<float>(Parent, "scale", new float[] { testValues[0] * factor, value / 100.0f, testValues[2] * factor });
+          float factor = (value / 100.0f) / storedScale[1];
+          AttributeAssignmentHelper.SetArrayAttributeValue<float>(Parent, "scale", new float[] { storedScale[0] * factor, value / 100.0f, storedScale[2] * factor });
           // X and Z are rewritten as a side effect, so their rows must be refreshed.
           FirePropertyChanged("XScale");
           FirePropertyChanged("ZScale");
@@ -560,11 +560,11 @@ namespace torneTec.AttributeManagement
       {
         if (UniformScale)
         {
-          var testValues = AttributeAssignmentHelper.GetArrayAttributeValue<float>(Parent, "scale");
+          var storedScale = AttributeAssignmentHelper.GetArrayAttributeValue<float>(Parent, "scale");
           // This uses the same proportional rule, with Z as the reference axis. Example: stored
           // {2, 1, 4} and entering 200 % gives factor = 2 / 4 = 0.5 and the result {1, 0.5, 2}.
-          float factor = (value / 100.0f) / testValues[2];
-          AttributeAssignmentHelper.SetArrayAttributeValue<float>(Parent, "scale", new float[] { testValues[0] * factor, testValues[1] * factor, value / 100.0f });
+          float factor = (value / 100.0f) / storedScale[2];
+          AttributeAssignmentHelper.SetArrayAttributeValue<float>(Parent, "scale", new float[] { storedScale[0] * factor, storedScale[1] * factor, value / 100.0f });
           // X and Y are rewritten as a side effect, so their rows must be refreshed.
           FirePropertyChanged("XScale");
           FirePropertyChanged("YScale");

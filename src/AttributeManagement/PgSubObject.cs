@@ -70,12 +70,12 @@ namespace torneTec.AttributeManagement
                 // is the instance.
                 string[] dataNames = new string[] { "" };
 
-                PgSubObject pgMotion = context.Instance as PgSubObject;
-                if (null != pgMotion)
+                PgSubObject subObject = context.Instance as PgSubObject;
+                if (null != subObject)
                 {
                     // Any source type other than MotionData, including InternalSimulation, lists
                     // signal names.
-                    if (StateSourceType.MotionData == pgMotion.SourceType)
+                    if (StateSourceType.MotionData == subObject.SourceType)
                     {
                         // The provider fills the array by reference, replacing the empty default.
                         infoProvider.GetDataStreamNames(out dataNames);

@@ -19,12 +19,12 @@ namespace torneTec.AttributeManagement
         public override System.ComponentModel.TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             ServiceProvider serviceProvider = new ServiceProvider();
-            IPropertyGridInfoProvider pgFrameInstrumentInfoProvider = serviceProvider.GetService(typeof(IPropertyGridInfoProvider).GUID) as IPropertyGridInfoProvider;
+            IPropertyGridInfoProvider propertyGridInfoProvider = serviceProvider.GetService(typeof(IPropertyGridInfoProvider).GUID) as IPropertyGridInfoProvider;
             // Placeholder; the provider's out parameter replaces it.
             string[] signalNames = new string[1];
 
             // Queried on every open, so the list is never cached.
-            pgFrameInstrumentInfoProvider.GetSignalDataNames(out signalNames);
+            propertyGridInfoProvider.GetSignalDataNames(out signalNames);
 
             return new System.ComponentModel.TypeConverter.StandardValuesCollection(signalNames);
         }

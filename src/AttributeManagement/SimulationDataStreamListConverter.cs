@@ -21,12 +21,12 @@ namespace torneTec.AttributeManagement
         public override System.ComponentModel.TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             ServiceProvider serviceProvider = new ServiceProvider();
-            IPropertyGridInfoProvider pgFrameInstrumentInfoProvider = serviceProvider.GetService(typeof(IPropertyGridInfoProvider).GUID) as IPropertyGridInfoProvider;
+            IPropertyGridInfoProvider propertyGridInfoProvider = serviceProvider.GetService(typeof(IPropertyGridInfoProvider).GUID) as IPropertyGridInfoProvider;
             // Placeholder; the provider's out parameter replaces it.
             string[] signalNames = new string[1];
 
             // Lists data streams, the same source the laser branch of LightDataListConverter uses.
-            pgFrameInstrumentInfoProvider.GetDataStreamNames(out signalNames);
+            propertyGridInfoProvider.GetDataStreamNames(out signalNames);
 
             return new System.ComponentModel.TypeConverter.StandardValuesCollection(signalNames);
         }
