@@ -260,17 +260,8 @@ namespace torneTec.AttributeManagement
 
 			string cropFactor = ReadXmlValue(description, nsManager, "SensorFormatFactor");
 			string focalLength = ReadXmlValue(description, nsManager, "FocalLength");
-			XPathNavigator fisheye = null;
-
-			try
-			{
-				fisheye = description.SelectSingleNode("./stCamera:FisheyeModel/rdf:Description", nsManager);
-				if (fisheye == null)
-				{
-					fisheye = description.SelectSingleNode("./stCamera:FisheyeModel", nsManager);
-				}
-			}
-			catch (XPathException)
+			XPathNavigator fisheye = description.SelectSingleNode("./stCamera:FisheyeModel/rdf:Description", nsManager);
+			if (fisheye == null)
 			{
 				fisheye = description.SelectSingleNode("./stCamera:FisheyeModel", nsManager);
 			}
