@@ -866,9 +866,9 @@ namespace torneTec.AttributeManagement
                     doc.SelectSingleNode("//col:COLLADA/col:scene/col:extra[@type='DsAttribute']/col:technique[@profile='DsAttr']", namespaceManager) as XmlElement;
                 if (attributesElement != null)
                 {
-                    // The path starting with "//" matches the first DsObject anywhere in the
-                    // document. That element, wherever it is, gets replaced.
-                    var objectElement = attributesElement.SelectSingleNode("//dsattr:DsObject", namespaceManager) as XmlElement;
+                    // Only a DsObject directly under this technique is replaced; one elsewhere in
+                    // the document stays.
+                    var objectElement = attributesElement.SelectSingleNode("./dsattr:DsObject", namespaceManager) as XmlElement;
                     if (objectElement != null)
                     {
                         attributesElement.ReplaceChild(objectFragment, objectElement);

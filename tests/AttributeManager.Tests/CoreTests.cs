@@ -228,10 +228,11 @@ namespace AttributeManager.Tests
         }
 
         [Fact]
-        public void COLLADAFileWithoutAttributesGetsThemAndASecondSaveReplacesThem()
+        public void COLLADAFileWithoutAttributesGetsThemAndASecondSaveReplacesOnlyThem()
         {
             var manager = TestHost.Load("core_scene.xml");
-            string path = TestHost.TempFile("<COLLADA xmlns=\"http://www.collada.org/2005/11/COLLADASchema\"><scene/></COLLADA>", ".dae");
+            string path = TestHost.TempFile("<COLLADA xmlns=\"http://www.collada.org/2005/11/COLLADASchema\"><asset><extra><technique profile=\"Other\">" +
+                "<DsObject xmlns=\"http://torneTec.de/DsAttributeSchema\" id=\"Other\"/></technique></extra></asset><scene/></COLLADA>", ".dae");
             IAttributeSet before = null;
 
             var messages = Messages(() => before = manager.ReadAttributesFromCOLLADAFile(path));
@@ -241,7 +242,7 @@ namespace AttributeManager.Tests
             Assert.Null(before);
             Assert.IsType<IDS_WARNING_INVALID_COLLADA_FILE>(messages.Single());
             Assert.Equal("Sign", manager.ReadAttributesFromCOLLADAFile(path).Identifier);
-            Assert.Single(XDocument.Load(path).Descendants(XName.Get("DsObject", "http://torneTec.de/DsAttributeSchema")));
+            Assert.Equal(new[] { "Other", "Sign" }, XDocument.Load(path).Descendants(XName.Get("DsObject", "http://torneTec.de/DsAttributeSchema")).Select(o => (string)o.Attribute("id")));
         }
 
         [Fact]
