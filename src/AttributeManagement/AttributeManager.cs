@@ -1086,10 +1086,9 @@ namespace torneTec.AttributeManagement
                         {
                             var migrator = new AttributeSetMigrator();
                             migrator.Migrate(ref attributes);
-                            // A duplicate identifier makes Add throw ArgumentException. The
-                            // general catch ends parsing there and returns the sets gathered so
-                            // far.
-                            attributeSets.Add(attributes.Identifier, attributes);
+                            // A later set with the same identifier replaces the earlier one, as
+                            // SetAttributeSet does, and parsing goes on.
+                            attributeSets[attributes.Identifier] = attributes;
                         }
                     }
                 }

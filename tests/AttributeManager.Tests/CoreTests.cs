@@ -78,6 +78,20 @@ namespace AttributeManager.Tests
         }
 
         [Fact]
+        public void SceneWithARepeatedIdentifierLoadsWholeWithTheLaterSet()
+        {
+            TestHost.Register();
+            var manager = new MotionDeskAttributeManager();
+            string scene = File.ReadAllText(TestHost.DataPath("core_scene.xml")).Replace("<dsattr:DsObject id=\"Sign\"",
+                "<dsattr:DsObject id=\"House\" object_type=\"12\"><dsattr:Attributes/></dsattr:DsObject><dsattr:DsObject id=\"Sign\"");
+
+            Assert.True(manager.LoadSceneConfiguration(TestHost.TempFile(scene)));
+
+            Assert.Equal(new[] { "House", "Sign" }, manager.GetAttributeSetCollection.Select(s => s.Identifier));
+            Assert.Equal(SceneElementType.MultiStatePicture, manager.GetAttributeSet("House").ElementType);
+        }
+
+        [Fact]
         public void SavedSceneLoadsWithTheSameSetsAndValues()
         {
             var manager = TestHost.Load("core_scene.xml");
