@@ -98,6 +98,12 @@ namespace torneTec.AttributeManagement
             set
             {
                 int lensInfoIndex = this.GetMatchingLensInfoIndex(value);
+                // Text that matches no profile leaves the active profile as it is.
+                if(lensInfoIndex < 0)
+                {
+                    return;
+                }
+
                 // Index 0 is the default profile and is skipped. For any other profile whose
                 // chroma green coefficients equal the defaults, correction is switched off before
                 // the events fire, so the refreshed grid shows the new flag.
@@ -544,11 +550,11 @@ namespace torneTec.AttributeManagement
                 sb.Append("FocalLength = ");
                 float focalLength = (float)collectionItem.GetAttribute("focal_length").Value;
                 // R is necessary for full numeric presentation
-                sb.Append(focalLength.ToString("R"));
+                sb.Append(focalLength.ToString("R", CultureInfo.InvariantCulture));
                 sb.Append("; FocusDistance = ");
-                sb.Append(collectionItem.GetAttribute("focus_distance").GetValueAsString());
+                sb.Append(Convert.ToString(collectionItem.GetAttribute("focus_distance").Value, CultureInfo.InvariantCulture));
                 sb.Append("; ApertureValue = ");
-                sb.Append(collectionItem.GetAttribute("aperture").GetValueAsString());
+                sb.Append(Convert.ToString(collectionItem.GetAttribute("aperture").Value, CultureInfo.InvariantCulture));
 
                 return sb.ToString();
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Drawing.Design;
 using System.Linq;
@@ -183,7 +184,7 @@ namespace AttributeManager.Tests
         }
 
         [Fact]
-        public void PickingALensProfileMakesItActiveAndItsDefaultChromaValuesSwitchChromaticAberrationOff()
+        public void PickingALensProfileUnderAnyCultureMakesItActiveAndItsDefaultChromaValuesSwitchChromaticAberrationOff()
         {
             SensorHost.Register();
             var set = Load("OldCam");
@@ -196,13 +197,26 @@ namespace AttributeManager.Tests
             var shown = new List<string>();
             camera.PropertyChanged += (sender, e) => shown.Add(e.PropertyName + "=" + TypeDescriptor.GetProperties(camera)[e.PropertyName].GetValue(camera));
 
-            var picked = ((UITypeEditor)lensInformations.GetEditor(typeof(UITypeEditor))).EditValue(null, new PickingEditorService(2), adobe.LensInformations);
-            lensInformations.SetValue(adobe, picked);
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            object picked;
+            try
+            {
+                picked = ((UITypeEditor)lensInformations.GetEditor(typeof(UITypeEditor))).EditValue(null, new PickingEditorService(2), adobe.LensInformations);
+                lensInformations.SetValue(adobe, picked);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             Assert.Equal("FocalLength = 50; FocusDistance = 1000; ApertureValue = 2.8", picked);
             Assert.Equal(2, AttributeAssignmentHelper.GetElementAttributeValue<int>(set, "active_li_index"));
             Assert.Equal(new[] { "CropFactor=1", "FocalLength=50" }, shown);
             Assert.False(adobe.ChromaticAbberationEnabled);
+
+            lensInformations.SetValue(adobe, "FocalLength = 35; FocusDistance = 1000; ApertureValue = 2.8");
+            Assert.Equal(2, AttributeAssignmentHelper.GetElementAttributeValue<int>(set, "active_li_index"));
         }
 
         [Fact]
